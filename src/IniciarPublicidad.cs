@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class IniciarPublicidad : MonoBehaviour
+{
+    void Start()
+    {
+        // AppBrain is started before the AdMob interstitial.
+        Publicidad.IniciarAppBrain();
+        Publicidad.IniciarIntersticialAdmob();
+    }
+}

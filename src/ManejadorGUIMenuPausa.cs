@@ -1,0 +1,221 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Touch-driven pause menu: a pause button, plus resume and back buttons that only respond while
+/// paused.
+/// </summary>
+[Serializable]
+public class ManejadorGUIMenuPausa : MonoBehaviour
+{
+    private GameObject BotonResume;
+    private GameObject BotonBack;
+    private GameObject BotonPausa;
+    private GUITexture ImagenBotonBack;
+    private GUITexture ImagenBotonPausa;
+    private GUITexture ImagenBotonResume;
+    private bool BotonBackPulsado;
+    private bool BotonPausaPulsado;
+    private bool BotonResumePulsado;
+    private bool pausa;
+    private Light Luz_1;
+    private Light Luz_2;
+
+    /// <summary>
+    /// Requires scene objects named exactly BotonResume, BotonBack, BotonPausa, Luz_1 and Luz_2; a
+    /// missing one throws here.
+    /// </summary>
+    public virtual void Awake()
+    {
+        BotonResume = GameObject.Find("BotonResume");
+        BotonBack = GameObject.Find("BotonBack");
+        BotonPausa = GameObject.Find("BotonPausa");
+        ImagenBotonResume = (GUITexture) BotonResume.GetComponent(typeof(GUITexture));
+        ImagenBotonPausa = (GUITexture) BotonPausa.GetComponent(typeof(GUITexture));
+        ImagenBotonBack = (GUITexture) BotonBack.GetComponent(typeof(GUITexture));
+        SituarBotonesMenuPausa();
+        GameObject Luz1 = GameObject.Find("Luz_1");
+        GameObject Luz2 = GameObject.Find("Luz_2");
+        Luz_1 = (Light) Luz1.GetComponent(typeof(Light));
+        Luz_2 = (Light) Luz2.GetComponent(typeof(Light));
+    }
+
+    /// <summary>
+    /// Normal lighting is 0.4; the pause state dims it to 0.2.
+    /// </summary>
+    public virtual void Start()
+    {
+        Luz_1.intensity = 0.4f;
+        Luz_2.intensity = 0.4f;
+        ((GUITexture) BotonResume.GetComponent(typeof(GUITexture))).enabled = false;
+        ((GUITexture) BotonBack.GetComponent(typeof(GUITexture))).enabled = false;
+    }
+
+    /// <summary>
+    /// Buttons act on release: a touch only dims the button and sets its pressed flag, and the
+    /// action runs on the first frame with no touches.
+    /// </summary>
+    public virtual void Update()
+    {
+        bool Activar = true;
+        int I;
+        // Every iteration tests touch 0, so extra fingers just repeat the same check.
+        for (I = 0; I < Input.touchCount; I++)
+            if (((GUIElement) ImagenBotonPausa).HitTest(Input.GetTouch(0).position) && !pausa)
+            {
+                float AlphaTouch = 0.3f;
+                Color color = ImagenBotonPausa.color;
+                var a = color.a = AlphaTouch;
+                ImagenBotonPausa.color = color;
+                BotonPausaPulsado = true;
+            }
+            else if (((GUIElement) ImagenBotonResume).HitTest(Input.GetTouch(0).position) && pausa == Activar)
+            {
+                float AlphaTouch = 0.3f;
+                Color color = ImagenBotonResume.color;
+                var a = color.a = AlphaTouch;
+                ImagenBotonResume.color = color;
+                BotonResumePulsado = true;
+            }
+            else if (((GUIElement) ImagenBotonBack).HitTest(Input.GetTouch(0).position) && pausa == Activar)
+            {
+                float AlphaTouch = 0.3f;
+                Color color = ImagenBotonBack.color;
+                var a = color.a = AlphaTouch;
+                ImagenBotonBack.color = color;
+                BotonBackPulsado = true;
+            }
+        // Pausing freezes scaled time and mutes all audio; unscaled input still works, which lets
+        // the resume button be read while paused.
+        if (Input.touchCount == 0 && BotonPausaPulsado == Activar)
+        {
+            BotonPausaPulsado = false;
+            int Alpha = 1;
+            Color color = ImagenBotonPausa.color;
+            var a = color.a = Alpha;
+            ImagenBotonPausa.color = color;
+            pausa = true;
+            Time.timeScale = 0;
+            AudioListener.volume = 0;
+            Luz_1.intensity = 0.2f;
+            Luz_2.intensity = 0.2f;
+            ((GUITexture) BotonResume.GetComponent(typeof(GUITexture))).enabled = true;
+            ((GUITexture) BotonBack.GetComponent(typeof(GUITexture))).enabled = true;
+        }
+        else
+        {
+            // Resume restores time scale 1, full volume and 0.4 lighting, and hides the two menu
+            // buttons again.
+            if (Input.touchCount == 0 && BotonResumePulsado == Activar)
+            {
+                BotonResumePulsado = false;
+                int Alpha = 1;
+                Color color = ImagenBotonResume.color;
+                var a = color.a = Alpha;
+                ImagenBotonResume.color = color;
+                pausa = false;
+                Time.timeScale = 1;
+                AudioListener.volume = 1;
+                Luz_1.intensity = 0.4f;
+                Luz_2.intensity = 0.4f;
+                ((GUITexture) BotonResume.GetComponent(typeof(GUITexture))).enabled = false;
+                ((GUITexture) BotonBack.GetComponent(typeof(GUITexture))).enabled = false;
+            }
+            else
+            {
+                // Time and volume are restored before loading the scene, since both persist across
+                // scene loads.
+                if (Input.touchCount == 0 && BotonBackPulsado == Activar)
+                {
+                    BotonBackPulsado = false;
+                    int Alpha = 1;
+                    Color color = ImagenBotonBack.color;
+                    var a = color.a = Alpha;
+                    ImagenBotonBack.color = color;
+                    pausa = false;
+                    Time.timeScale = 1;
+                    AudioListener.volume = 1;
+                    Application.LoadLevel("EscenaIntermediaPublicidad");
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Lays out buttons in pixels from the screen size; transform position and scale are zeroed so
+    /// pixelInset alone defines each rect.
+    /// </summary>
+    public virtual void SituarBotonesMenuPausa()
+    {
+        // Integer division: on 1280 px height this gives 128.
+        float EspacioEntreBotones = Screen.height / 10;
+        ((Component) ImagenBotonPausa).transform.position = Vector3.zero;
+        ((Component) ImagenBotonPausa).transform.localScale = Vector3.zero;
+        int TamanoBotonPausaX = Screen.width / 5;
+        var pixelInset = ((Component) ImagenBotonPausa).guiTexture.pixelInset;
+        var width = pixelInset.width = TamanoBotonPausaX;
+        ((Component) ImagenBotonPausa).guiTexture.pixelInset = pixelInset;
+        // Height is copied from the width to keep the pause button square, e.g. 160×160 on an 800
+        // px wide screen.
+        var height = ((Component) ImagenBotonPausa).guiTexture.pixelInset.width;
+        var pixelInset_1 = ((Component) ImagenBotonPausa).guiTexture.pixelInset;
+        var height_1 = pixelInset_1.height = height;
+        ((Component) ImagenBotonPausa).guiTexture.pixelInset = pixelInset_1;
+        float PosicionX_BotonPausa = Screen.width * 0.77f;
+        var pixelInset_2 = ((Component) ImagenBotonPausa).guiTexture.pixelInset;
+        var x = pixelInset_2.x = PosicionX_BotonPausa;
+        ((Component) ImagenBotonPausa).guiTexture.pixelInset = pixelInset_2;
+        float PosicionY_BotonPausa = Screen.height * 0.2f;
+        var pixelInset_3 = ((Component) ImagenBotonPausa).guiTexture.pixelInset;
+        var y = pixelInset_3.y = PosicionY_BotonPausa;
+        ((Component) ImagenBotonPausa).guiTexture.pixelInset = pixelInset_3;
+        ((Component) ImagenBotonResume).transform.position = Vector3.zero;
+        ((Component) ImagenBotonResume).transform.localScale = Vector3.zero;
+        float TamanoBotonResumeX = Screen.width / 1.7f;
+        var pixelInset_4 = ((Component) ImagenBotonResume).guiTexture.pixelInset;
+        var width_1 = pixelInset_4.width = TamanoBotonResumeX;
+        ((Component) ImagenBotonResume).guiTexture.pixelInset = pixelInset_4;
+        int TamanoBotonResumeY = Screen.height / 11;
+        var pixelInset_5 = ((Component) ImagenBotonResume).guiTexture.pixelInset;
+        var height_2 = pixelInset_5.height = TamanoBotonResumeY;
+        ((Component) ImagenBotonResume).guiTexture.pixelInset = pixelInset_5;
+        // Centers horizontally: 800 wide gives width about 470.6 and x about 164.7.
+        float PosicionX_BotonResume = Screen.width / 2 -
+                                      ((Component) ImagenBotonResume).guiTexture.pixelInset.width / 2;
+        var pixelInset_6 = ((Component) ImagenBotonResume).guiTexture.pixelInset;
+        var x_1 = pixelInset_6.x = PosicionX_BotonResume;
+        ((Component) ImagenBotonResume).guiTexture.pixelInset = pixelInset_6;
+        // Resume sits one spacing below two thirds of the height, e.g. 853.3 - 128 = 725.3 on 1280
+        // px.
+        float PosicionY_BotonResume = Screen.height / 1.5f - EspacioEntreBotones;
+        var pixelInset_7 = ((Component) ImagenBotonResume).guiTexture.pixelInset;
+        var y_1 = pixelInset_7.y = PosicionY_BotonResume;
+        ((Component) ImagenBotonResume).guiTexture.pixelInset = pixelInset_7;
+        ((Component) ImagenBotonBack).transform.position = Vector3.zero;
+        ((Component) ImagenBotonBack).transform.localScale = Vector3.zero;
+        float TamanoBotonBackX = Screen.width / 1.7f;
+        var pixelInset_8 = ((Component) ImagenBotonBack).guiTexture.pixelInset;
+        var width_2 = pixelInset_8.width = TamanoBotonBackX;
+        ((Component) ImagenBotonBack).guiTexture.pixelInset = pixelInset_8;
+        int TamanoBotonBackY = Screen.height / 11;
+        var pixelInset_9 = ((Component) ImagenBotonBack).guiTexture.pixelInset;
+        var height_3 = pixelInset_9.height = TamanoBotonBackY;
+        ((Component) ImagenBotonBack).guiTexture.pixelInset = pixelInset_9;
+        float PosicionX_BotonBack = Screen.width / 2 -
+                                    ((Component) ImagenBotonBack).guiTexture.pixelInset.width / 2;
+        var pixelInset_10 = ((Component) ImagenBotonBack).guiTexture.pixelInset;
+        var x_2 = pixelInset_10.x = PosicionX_BotonBack;
+        ((Component) ImagenBotonBack).guiTexture.pixelInset = pixelInset_10;
+        // Back sits 2.8 spacings down, e.g. 853.3 - 358.4 = 494.9, leaving room for the
+        // Screen.height/11 button height.
+        float PosicionY_BotonBack = Screen.height / 1.5f - EspacioEntreBotones * 2.8f;
+        var pixelInset_11 = ((Component) ImagenBotonBack).guiTexture.pixelInset;
+        var y_2 = pixelInset_11.y = PosicionY_BotonBack;
+        ((Component) ImagenBotonBack).guiTexture.pixelInset = pixelInset_11;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

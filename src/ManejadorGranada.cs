@@ -1,0 +1,53 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Spinning grenade that spawns a splash where it first hits something.
+/// </summary>
+[Serializable]
+public class ManejadorGranada : MonoBehaviour
+{
+    public GameObject SplashObject;
+    private float nTime;
+    public bool UseRotation;
+
+    public ManejadorGranada()
+    {
+        nTime = 10f;
+        UseRotation = true;
+    }
+
+    public virtual void Start()
+    {
+        // Self-destructs after 10 seconds if it never collides.
+        Destroy(((GameObject) this.gameObject), nTime);
+    }
+
+    public virtual void Update()
+    {
+        if (UseRotation)
+        {
+            ((Component) this).transform.Rotate(Vector3.right, 50 * Time.deltaTime, Space.World);
+            ((Component) this).transform.Rotate(Vector3.up, 50 * Time.deltaTime, Space.World);
+            ((Component) this).transform.Rotate(Vector3.forward, 50 * Time.deltaTime, Space.World);
+        }
+    }
+
+    public virtual void OnCollisionEnter(Collision other)
+    {
+        bool Activar = true;
+        // Only the first contact point is used for position and orientation.
+        ContactPoint contact = other.contacts[0];
+        Vector3 pos = contact.point;
+        Quaternion rot = Quaternion.identity;
+        // With rotation enabled, the splash faces along the surface normal.
+        if (UseRotation == Activar) rot = Quaternion.FromToRotation(Vector3.forward, contact.normal);
+        Instantiate(SplashObject, pos, rot);
+        Destroy(((GameObject) this.gameObject));
+    }
+
+    public virtual void Main()
+    {
+    }
+}
