@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public static class EscenaNivel
+{
+    public static void Registrar()
+    {
+    }
+}
