@@ -38,6 +38,7 @@ public class ManejadorPantallaMenuInicio : UnityEngine.MonoBehaviour
              
             ScriptGUILoading  = (GUILoading) this.GetComponent("GUILoading");
             Publicidad.IniciarIntersticialAdmob();
+            Publicidad.MostrarBannerPublicidad();
 			UnityEngine.Time.timeScale = 1;
 			UnityEngine.AudioListener.volume = 1;
 			this.SituarBotonesMenuInicio();

@@ -7,5 +7,6 @@ public class IniciarPublicidad : MonoBehaviour
         // AppBrain is started before the AdMob interstitial.
         Publicidad.IniciarAppBrain();
         Publicidad.IniciarIntersticialAdmob();
+        Publicidad.IniciarBannerPublicidad();
     }
 }
