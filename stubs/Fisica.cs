@@ -52,18 +52,27 @@ namespace UnityEngine
             return false;
         }
 
-        /// <summary>The solid colliders that a box of this object may run into.</summary>
-        public static List<Collider> Obstaculos(GameObject propio, Caja caja)
+        /// <summary>The solid colliders, with their boxes, that a box of this object may run into.</summary>
+        public static List<KeyValuePair<Collider, Caja>> Obstaculos(GameObject propio, Caja caja)
         {
-            return Motor.colisionadores.Where(c => !c.isTrigger && c.gameObject.activeInHierarchy
-                && !Descendiente(c.transform, propio.transform) && !caja.Solapa(c.Caja())).ToList();
+            var lista = new List<KeyValuePair<Collider, Caja>>();
+            foreach (Collider c in Motor.colisionadores)
+            {
+                if (c.isTrigger || !c.gameObject.activeInHierarchy || Physics.Ignoradas(propio.layer, c.gameObject.layer)
+                    || Descendiente(c.transform, propio.transform))
+                    continue;
+                Caja otra = c.Caja();
+                if (!caja.Solapa(otra))
+                    lista.Add(new KeyValuePair<Collider, Caja>(c, otra));
+            }
+            return lista;
         }
 
         /// <summary>
         /// Moves the box by d one axis at a time, stopping at the first obstacle on each axis; the
         /// obstacles it stopped at are added to tope with the axis and direction.
         /// </summary>
-        public static Vector3 Barrer(Caja caja, Vector3 d, List<Collider> obstaculos, List<KeyValuePair<Collider, Vector3>> tope)
+        public static Vector3 Barrer(Caja caja, Vector3 d, List<KeyValuePair<Collider, Caja>> obstaculos, List<KeyValuePair<Collider, Vector3>> tope)
         {
             Vector3 hecho = Vector3.zero;
             foreach (int eje in new[] { 1, 0, 2 })
@@ -74,16 +83,16 @@ namespace UnityEngine
                 Vector3 v = Vector3.zero;
                 v[eje] = paso;
                 Caja movida = caja.Movida(v);
-                foreach (Collider o in obstaculos)
+                foreach (var o in obstaculos)
                 {
-                    Caja c = o.Caja();
+                    Caja c = o.Value;
                     if (!movida.Solapa(c))
                         continue;
                     paso = paso > 0 ? Math.Max(0, Math.Min(paso, c.min[eje] - caja.max[eje]))
                                     : Math.Min(0, Math.Max(paso, c.max[eje] - caja.min[eje]));
                     Vector3 normal = Vector3.zero;
                     normal[eje] = d[eje] > 0 ? -1 : 1;
-                    tope.Add(new KeyValuePair<Collider, Vector3>(o, normal));
+                    tope.Add(new KeyValuePair<Collider, Vector3>(o.Key, normal));
                     v[eje] = paso;
                     movida = caja.Movida(v);
                 }
@@ -126,22 +135,22 @@ namespace UnityEngine
         public void Move(Vector3 movimiento)
         {
             Caja caja = Caja();
-            List<Collider> obstaculos = Fisica.Obstaculos(gameObject, caja);
+            var obstaculos = Fisica.Obstaculos(gameObject, caja);
             Vector3 hecho = Fisica.Barrer(caja, movimiento, obstaculos, new List<KeyValuePair<Collider, Vector3>>());
             transform.position = transform.position + hecho;
             if (Time.deltaTime > 0)
                 velocity = hecho / Time.deltaTime;
             caja = Caja();
             isGrounded = false;
-            foreach (Collider o in obstaculos)
+            foreach (var o in obstaculos)
             {
-                Caja c = o.Caja();
+                Caja c = o.Value;
                 if (!caja.Toca(c))
                     continue;
                 if (Math.Abs(caja.min.y - c.max.y) <= Fisica.Eps)
                     isGrounded = true;
                 if (!destruido)
-                    Motor.Difundir(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = o });
+                    Motor.Difundir(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = o.Key });
             }
         }
 
@@ -231,6 +240,16 @@ namespace UnityEngine
         public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 
         static readonly HashSet<Tuple<Collider, Collider>> solapes = new HashSet<Tuple<Collider, Collider>>();
+        static readonly HashSet<Tuple<int, int>> capasIgnoradas = new HashSet<Tuple<int, int>>();
+
+        /// <summary>Solid colliders of these two layers pass through each other.</summary>
+        public static void IgnoreLayerCollision(int capa1, int capa2)
+        {
+            capasIgnoradas.Add(Tuple.Create(capa1, capa2));
+            capasIgnoradas.Add(Tuple.Create(capa2, capa1));
+        }
+
+        internal static bool Ignoradas(int capa1, int capa2) { return capasIgnoradas.Contains(Tuple.Create(capa1, capa2)); }
 
         /// <summary>The nearest collider box that the ray enters within the distance.</summary>
         public static bool Raycast(Ray rayo, out RaycastHit golpe, float distancia)
@@ -274,15 +293,13 @@ namespace UnityEngine
         /// <summary>OnTriggerEnter to both sides when a solid collider starts to overlap a trigger.</summary>
         internal static void Disparadores()
         {
-            List<Collider> activos = Motor.colisionadores.Where(c => c.gameObject.activeInHierarchy).ToList();
+            var activos = Motor.colisionadores.Where(c => c.gameObject.activeInHierarchy)
+                .Select(c => new KeyValuePair<Collider, Caja>(c, c.Caja())).ToList();
             var ahora = new HashSet<Tuple<Collider, Collider>>();
-            foreach (Collider t in activos.Where(c => c.isTrigger))
-            {
-                Caja caja = t.Caja();
-                foreach (Collider c in activos)
-                    if (!c.isTrigger && c.gameObject != t.gameObject && caja.Solapa(c.Caja()))
-                        ahora.Add(Tuple.Create(t, c));
-            }
+            foreach (var t in activos.Where(c => c.Key.isTrigger))
+                foreach (var c in activos)
+                    if (!c.Key.isTrigger && c.Key.gameObject != t.Key.gameObject && t.Value.Solapa(c.Value))
+                        ahora.Add(Tuple.Create(t.Key, c.Key));
             foreach (var par in ahora)
                 if (!solapes.Contains(par) && !par.Item1.destruido && !par.Item2.destruido)
                 {

@@ -70,6 +70,7 @@ namespace UnityEngine
         internal Func<GameObject> constructor;
 
         public string tag = "Untagged";
+        public int layer;
 
         public GameObject(string nombre) : this(nombre, true) { }
 

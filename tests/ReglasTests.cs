@@ -76,7 +76,7 @@ public class ReglasTests
         Assert.Equal(new[] { 2, 1 }, new[] { alLado.x, alLado.y });
     }
 
-    static GestionPartida Partida()
+    static GestionPartida Gestion()
     {
         GestionPartida partida = null;
         Motor.RegistrarEscena("partida", () =>
@@ -92,7 +92,7 @@ public class ReglasTests
     [Fact]
     public void ExtraLivesComeAboveEachTwentyThousandOncePerFrame()
     {
-        GestionPartida partida = Partida();
+        GestionPartida partida = Gestion();
         VariablesGlobales.NumeroVidasActuales = 3;
         VariablesGlobales.NumeroVidaExtra = 0;
         VariablesGlobales.SCORE = 20000;
@@ -116,7 +116,7 @@ public class ReglasTests
     [Fact]
     public void UnlocksAreSavedPerModeAndOnlyRaised()
     {
-        GestionPartida partida = Partida();
+        GestionPartida partida = Gestion();
         PlayerPrefs.SetInt("LevelsDesbloqueados", 5);
         PlayerPrefs.SetInt("LevelsEliteDesbloqueados", 2);
 
@@ -134,5 +134,45 @@ public class ReglasTests
         partida.ControladorNivelesDesbloqueados();
         Assert.Equal(3, PlayerPrefs.GetInt("LevelsEliteDesbloqueados"));
         Assert.Equal(7, PlayerPrefs.GetInt("LevelsDesbloqueados"));
+    }
+
+    [Fact]
+    public void ClearingLevelEightyUnlocksEliteKeepsTheRecordAndLoadsScores()
+    {
+        GestionPartida partida = Gestion();
+        Motor.RegistrarEscena("Scores", () => { });
+        PlayerPrefs.SetInt("HIGHSCORE", 100);
+        PlayerPrefs.SetInt("LevelsEliteDesbloqueados", 0);
+        VariablesGlobales.NumeroNivelActual = 80;
+        VariablesGlobales.SCORE = 900;
+        b.NumeroDeBolas = 0;
+        partida.CambiarDeNivel("Scores");
+        Motor.Esperar(Motor.Paso);
+        Assert.Equal("Scores", Motor.EscenaActual);
+        Assert.Equal(900, PlayerPrefs.GetInt("HIGHSCORE"));
+        Assert.Equal(80, PlayerPrefs.GetInt("LEVELSCORE"));
+        Assert.Equal(1, PlayerPrefs.GetInt("LevelsEliteDesbloqueados"));
+        Assert.Equal(80, VariablesGlobales.NumeroNivelActual);
+
+        partida = Gestion();
+        PlayerPrefs.SetInt("LevelsEliteDesbloqueados", 0);
+        VariablesGlobales.SCORE = 50;
+        partida.CambiarDeNivel("Scores");
+        Assert.Equal(900, PlayerPrefs.GetInt("HIGHSCORE"));
+        Assert.Equal(1, PlayerPrefs.GetInt("LevelsEliteDesbloqueados"));
+    }
+
+    [Fact]
+    public void LevelsThatOpenABlockOfTenStartWithAtLeastThreeLives()
+    {
+        foreach (var (nivel, antes, despues) in new[] { (11, 1, 3), (71, 2, 3), (21, 5, 5), (12, 1, 1) })
+        {
+            GestionPartida partida = Gestion();
+            new GameObject("PIK-MAN") { tag = "Player" };
+            VariablesGlobales.NumeroNivelActual = nivel;
+            VariablesGlobales.NumeroVidasActuales = antes;
+            partida.Start();
+            Assert.Equal(despues, VariablesGlobales.NumeroVidasActuales);
+        }
     }
 }
