@@ -113,7 +113,7 @@ public class ManejadorArmas : MonoBehaviour
 					{
 						//Comprobamos si hemos pulsado algún elemento del plano
 						if(hit.collider.gameObject.tag == "PuntoMatriz" || hit.collider.gameObject.tag == "CuboObstaculo" || hit.collider.gameObject.tag == "Player" || 
-							hit.collider.gameObject.tag == "Bola" || hit.collider.gameObject.tag == "Spider_1" || hit.collider.gameObject.tag == "Spider_2" || hit.collider.gameObject.tag == "Spider_3")
+							hit.collider.gameObject.tag == "Bola" || hit.collider.gameObject.tag == "Spider_1" || hit.collider.gameObject.tag == "Spider_2" || hit.collider.gameObject.tag == "Spider_3" || hit.collider.gameObject.tag == "Spider_4")
 						{
 							//Escalamos nuestro punto de disparo para realizar nuestros cálculos de aceleración y dirección
 							if(GestionPartida.NumeroGranadas > 0 && Time.realtimeSinceStartup > TiempoDisparoGranadas)
