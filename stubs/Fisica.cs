@@ -174,8 +174,6 @@ namespace UnityEngine
     public class Collision
     {
         public ContactPoint[] contacts;
-        public Collider collider;
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 
     /// <summary>Falls with gravity and stops on each axis where it meets a solid collider.</summary>
@@ -220,9 +218,9 @@ namespace UnityEngine
                 Vector3 centro = (ahora.min + ahora.max) / 2;
                 Vector3 punto = centro - Vector3.Scale(t.Value, (ahora.max - ahora.min) / 2);
                 var choque = new ContactPoint { point = punto, normal = t.Value };
-                Motor.Difundir(gameObject, "OnCollisionEnter", new Collision { contacts = new[] { choque }, collider = t.Key });
+                Motor.Difundir(gameObject, "OnCollisionEnter", new Collision { contacts = new[] { choque } });
                 Motor.Difundir(t.Key.gameObject, "OnCollisionEnter",
-                    new Collision { contacts = new[] { new ContactPoint { point = punto, normal = -t.Value } }, collider = propio });
+                    new Collision { contacts = new[] { new ContactPoint { point = punto, normal = -t.Value } } });
             }
             tocando = nuevos;
         }
@@ -231,8 +229,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
     }
 
     public static class Physics
@@ -277,7 +273,7 @@ namespace UnityEngine
                 if (dentro && (golpe.collider == null || entrada < mejor))
                 {
                     mejor = entrada;
-                    golpe = new RaycastHit { collider = c, point = rayo.GetPoint(entrada), distance = entrada };
+                    golpe = new RaycastHit { collider = c };
                 }
             }
             return golpe.collider != null;

@@ -88,8 +88,6 @@ namespace UnityEngine
         public GUIText guiText { get { return (GUIText) GetComponent(typeof(GUIText)); } }
         public Animation animation { get { return (Animation) GetComponent(typeof(Animation)); } }
 
-        public bool activeSelf { get { return activo; } }
-
         public bool activeInHierarchy
         {
             get { return activo && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
@@ -102,7 +100,7 @@ namespace UnityEngine
                 Motor.Despertar(new List<GameObject> { this });
         }
 
-        public Component AddComponent(Type tipo)
+        internal Component AddComponent(Type tipo)
         {
             foreach (RequireComponent r in tipo.GetCustomAttributes(typeof(RequireComponent), true))
                 if (GetComponent(r.m_Type0) == null)
@@ -152,8 +150,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
 
-        public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public Transform transform { get { return gameObject.transform; } }
         public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
         public GUITexture guiTexture { get { return gameObject.guiTexture; } }
@@ -162,7 +158,6 @@ namespace UnityEngine
 
         public Component GetComponent(Type tipo) { return gameObject.GetComponent(tipo); }
         public Component GetComponent(string tipo) { return gameObject.GetComponent(tipo); }
-        public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
         public void SendMessage(string metodo) { gameObject.SendMessage(metodo); }
         public void SendMessage(string metodo, object valor) { gameObject.SendMessage(metodo, valor); }
     }
@@ -233,8 +228,6 @@ namespace UnityEngine
             get { return padre == null ? posicionLocal : padre.position + padre.rotation * posicionLocal; }
             set { posicionLocal = padre == null ? value : Quaternion.Inverse(padre.rotation) * (value - padre.position); }
         }
-
-        public Vector3 localPosition { get { return posicionLocal; } set { posicionLocal = value; } }
 
         public Quaternion rotation
         {
