@@ -8,12 +8,6 @@ using Xunit;
 /// <summary>Runs the host program as a user does: commands on its input, lines from its output.</summary>
 public static class Anfitrion
 {
-    /// <summary>A tap: a finger down for a tenth of a second, then up.</summary>
-    public static string Tap(float x, float y)
-    {
-        return "touch " + x + " " + y + "\nwait 0.1\nrelease\nwait 0.1\n";
-    }
-
     /// <summary>
     /// Starts the host in a fresh folder holding the given PlayerPrefs.txt, feeds it the commands
     /// and returns what it printed; prefs holds the saved file afterwards.

@@ -70,10 +70,10 @@ public sealed class Partida : IDisposable
 
     static string Toque(int x, int y) { return "touch " + x + " " + y + "\nwait 0.1\nrelease\n"; }
 
-    /// <summary>From the start: the Levels button, then group 1-10 (or Elite, then 1-10).</summary>
-    public void EntrarAlNivel1(bool elite = false)
+    /// <summary>From the start: the Levels button, then group 1-10.</summary>
+    public void EntrarAlNivel1()
     {
-        Pedir("wait 1.6\n" + Toque(240, elite ? 360 : 420) + "wait 0.1\n" + Toque(127, 711) + "wait 0.1\n");
+        Pedir("wait 1.6\n" + Toque(240, 420) + "wait 0.1\n" + Toque(127, 711) + "wait 0.1\n");
     }
 
     static readonly Dictionary<(int, int), (int, int)> Joystick = new Dictionary<(int, int), (int, int)>
