@@ -219,10 +219,7 @@ public static class EscenaNivel
         cuerpo.center = new Vector3(0, 1 - AlturaPivote + 0.5f, 0);
         cuerpo.radius = 1.5f;
         g.AddComponent<MoverPlayerJoystick>();
-        Animation animacion = g.AddComponent<Animation>();
-        animacion.AgregarClip("Caminar");
-        animacion.AgregarClip("Parado");
-        g.AddComponent<AIAnimation>();
+        Animar(g);
         g.AddComponent<EnviarCuadriculaEnemigos>();
         ManejadorArmas armas = g.AddComponent<ManejadorArmas>();
         GameObject punto = new GameObject("PuntoDisparoGranada");
@@ -233,6 +230,15 @@ public static class EscenaNivel
         armas.PrefabBombaShield = bombaShield;
         armas.PrefabGranada = granada;
         return g;
+    }
+
+    /// <summary>The walk and stand clips, and the script that switches between them.</summary>
+    static void Animar(GameObject g)
+    {
+        Animation animacion = g.AddComponent<Animation>();
+        animacion.AgregarClip("Caminar");
+        animacion.AgregarClip("Parado");
+        g.AddComponent<AIAnimation>();
     }
 
     static GameObject Parte(string nombre)
@@ -263,10 +269,7 @@ public static class EscenaNivel
             p.rotationSpeed = 10;
             p.TiempoRetardoBusqueda = RetardoBusqueda;
         }
-        Animation animacion = g.AddComponent<Animation>();
-        animacion.AgregarClip("Caminar");
-        animacion.AgregarClip("Parado");
-        g.AddComponent<AIAnimation>();
+        Animar(g);
         g.AddComponent<ManejadorDeMuerteSpiders>().Explosion = explosion;
         ManejadorDeMuertePlayer peligro = g.AddComponent<ManejadorDeMuertePlayer>();
         peligro.Explosion = explosion;
