@@ -72,9 +72,12 @@ public class ManejadorArmas : MonoBehaviour
 	}
 	
 	
-	//Método de FixedUpdate que nos comprueba fotograma por fotograma nuestros disparos posibles
-	public void FixedUpdate ()
+	//Método de Update que nos comprueba fotograma por fotograma nuestros disparos posibles
+	// Touches are read once a frame, so each tap's Began phase is seen exactly once; while paused
+	// (timeScale 0) nothing fires.
+	public void Update ()
 	{	
+		if (Time.timeScale == 0) return;
 		// This local only exists to be compared against; it is always true.
 		bool Activado = true;
 

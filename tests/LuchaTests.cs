@@ -68,7 +68,7 @@ public class LuchaTests
         Assert.Empty(Encontrados(salida, "Spider_2"));
         Assert.Contains("label 360,24,48,48 X 0", Pantalla(salida, 2));
 
-        string cuarta = Correr(Nivel1Elite + "wait 9.5\nfind Spider_4\ntouch 345 510\nwait 0.1\nrelease\nwait 1.5\nscreen\nfind Spider_4\n");
+        string cuarta = Correr(Nivel1Elite + "wait 9.5\nfind Spider_4\ntouch 345 500\nwait 0.1\nrelease\nwait 1.5\nscreen\nfind Spider_4\n");
         Assert.Single(Encontrados(cuarta, "Spider_4"));
         Assert.Contains("label 360,24,48,48 X 4", cuarta);
 
