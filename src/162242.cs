@@ -51,9 +51,8 @@ public class ManejadorPantallaMenuInicio : UnityEngine.MonoBehaviour
              
 			for (Contador = 0; Contador < UnityEngine.Input.touchCount; Contador++)
 			{
-				// Every iteration tests touch 0, not touch Contador, so extra fingers only repeat
-				// the same test; a button is marked pressed only if the first touch is on it.
-				if (ImagenBotonLevels.HitTest(UnityEngine.Input.GetTouch(0).position))
+				// Each touch is tested, so a button is marked pressed whichever finger is on it.
+				if (ImagenBotonLevels.HitTest(UnityEngine.Input.GetTouch(Contador).position))
 				{
 					// Alpha 0.3 is the pressed look; the release branches below set it back to 1.
 					float AjusteAlpha = 0.3f;
@@ -64,7 +63,7 @@ public class ManejadorPantallaMenuInicio : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					if (ImagenBotonLevelsElite.HitTest(UnityEngine.Input.GetTouch(0).position))
+					if (ImagenBotonLevelsElite.HitTest(UnityEngine.Input.GetTouch(Contador).position))
 					{
 						float AjusteAlpha = 0.3f;
 						UnityEngine.Color Color = ImagenBotonLevelsElite.color;
@@ -74,7 +73,7 @@ public class ManejadorPantallaMenuInicio : UnityEngine.MonoBehaviour
 					}
 					else
 					{
-						if (ImagenBotonScores.HitTest(UnityEngine.Input.GetTouch(0).position))
+						if (ImagenBotonScores.HitTest(UnityEngine.Input.GetTouch(Contador).position))
 						{
 							float AjusteAlpha = 0.3f;
 							UnityEngine.Color Color = ImagenBotonScores.color;
@@ -84,7 +83,7 @@ public class ManejadorPantallaMenuInicio : UnityEngine.MonoBehaviour
 						}
 						else
 						{
-							if (ImagenBotonSalir.HitTest(UnityEngine.Input.GetTouch(0).position))
+							if (ImagenBotonSalir.HitTest(UnityEngine.Input.GetTouch(Contador).position))
 							{
 								float AjusteAlpha = 0.3f;
 								UnityEngine.Color Color = ImagenBotonSalir.color;
@@ -94,7 +93,7 @@ public class ManejadorPantallaMenuInicio : UnityEngine.MonoBehaviour
 							}
 							else
 							{
-								if (ImagenBotonAbout.HitTest(UnityEngine.Input.GetTouch(0).position))
+								if (ImagenBotonAbout.HitTest(UnityEngine.Input.GetTouch(Contador).position))
 								{
 									float AjusteAlpha = 0.3f;
 									UnityEngine.Color Color = ImagenBotonAbout.color;
@@ -104,7 +103,7 @@ public class ManejadorPantallaMenuInicio : UnityEngine.MonoBehaviour
 								}
 								else
 								{
-									if (ImagenBotonMasJuegos.HitTest(UnityEngine.Input.GetTouch(0).position))
+									if (ImagenBotonMasJuegos.HitTest(UnityEngine.Input.GetTouch(Contador).position))
 									{
 										float AjusteAlpha = 0.3f;
 										UnityEngine.Color Color = ImagenBotonMasJuegos.color;
@@ -114,7 +113,7 @@ public class ManejadorPantallaMenuInicio : UnityEngine.MonoBehaviour
 									}
 									else
 									{
-										if (ImagenBotonMasJuegosWELRORIA.HitTest(UnityEngine.Input.GetTouch(0).position))
+										if (ImagenBotonMasJuegosWELRORIA.HitTest(UnityEngine.Input.GetTouch(Contador).position))
 										{
 											float AjusteAlpha = 0.3f;
 											UnityEngine.Color Color = ImagenBotonMasJuegosWELRORIA.color;

@@ -68,9 +68,8 @@ public class HighScore : MonoBehaviour {
 		//For que recorre los puntos de contacto y comprueba si se ha pulsado el botón BackMenu
 		for (int i = 0; i < Input.touchCount; ++i) 
 		{
-		 	// Every pass tests touch 0, not touch i, so only the first finger can press the
-		 	// button.
-		 	if(ImagenBotonBack.HitTest(Input.GetTouch(0).position)) 
+		 	// Each pass tests touch i, so any finger can press the button.
+		 	if(ImagenBotonBack.HitTest(Input.GetTouch(i).position)) 
 			{
 				//Colocamos mal su transparencia para que nos ha visual que hemosPulado el botón BackMenu
 				float PonerTransparencia = 0.3f;

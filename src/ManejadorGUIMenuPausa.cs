@@ -60,9 +60,9 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
     {
         bool Activar = true;
         int I;
-        // Every iteration tests touch 0, so extra fingers just repeat the same check.
+        // Every iteration tests touch I, so any finger can press a button.
         for (I = 0; I < Input.touchCount; I++)
-            if (((GUIElement) ImagenBotonPausa).HitTest(Input.GetTouch(0).position) && !pausa)
+            if (((GUIElement) ImagenBotonPausa).HitTest(Input.GetTouch(I).position) && !pausa)
             {
                 float AlphaTouch = 0.3f;
                 Color color = ImagenBotonPausa.color;
@@ -70,7 +70,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
                 ImagenBotonPausa.color = color;
                 BotonPausaPulsado = true;
             }
-            else if (((GUIElement) ImagenBotonResume).HitTest(Input.GetTouch(0).position) && pausa == Activar)
+            else if (((GUIElement) ImagenBotonResume).HitTest(Input.GetTouch(I).position) && pausa == Activar)
             {
                 float AlphaTouch = 0.3f;
                 Color color = ImagenBotonResume.color;
@@ -78,7 +78,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
                 ImagenBotonResume.color = color;
                 BotonResumePulsado = true;
             }
-            else if (((GUIElement) ImagenBotonBack).HitTest(Input.GetTouch(0).position) && pausa == Activar)
+            else if (((GUIElement) ImagenBotonBack).HitTest(Input.GetTouch(I).position) && pausa == Activar)
             {
                 float AlphaTouch = 0.3f;
                 Color color = ImagenBotonBack.color;

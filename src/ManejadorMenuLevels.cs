@@ -96,7 +96,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 		{
 			// The else-if chain marks at most one button per pass. If buttons overlapped, the
 			// earlier one in the chain would win.
-			if (this.ImagenBotonLevel_1_10.HitTest(Input.GetTouch(0).position))
+			if (this.ImagenBotonLevel_1_10.HitTest(Input.GetTouch(i).position))
 			{
 				colorBoton = this.ImagenBotonLevel_1_10.color;
 				// Only the alpha changes, so the button keeps its tint while dimmed. Alpha 1 is
@@ -105,49 +105,49 @@ public class ManejadorMenuLevels : MonoBehaviour
 				this.ImagenBotonLevel_1_10.color = colorBoton;
 				this.BotonLevel_1_10_Pulsado = true;
 			}
-			else if (this.ImagenBotonLevel_11_20.HitTest(Input.GetTouch(0).position))
+			else if (this.ImagenBotonLevel_11_20.HitTest(Input.GetTouch(i).position))
 			{
 				colorBoton = this.ImagenBotonLevel_11_20.color;
 				colorBoton.a = 0.3f;
 				this.ImagenBotonLevel_11_20.color = colorBoton;
 				this.BotonLevel_11_20_Pulsado = true;
 			}
-			else if (this.ImagenBotonLevel_21_30.HitTest(Input.GetTouch(0).position))
+			else if (this.ImagenBotonLevel_21_30.HitTest(Input.GetTouch(i).position))
 			{
 				colorBoton = this.ImagenBotonLevel_21_30.color;
 				colorBoton.a = 0.3f;
 				this.ImagenBotonLevel_21_30.color = colorBoton;
 				this.BotonLevel_21_30_Pulsado = true;
 			}
-			else if (this.ImagenBotonLevel_31_40.HitTest(Input.GetTouch(0).position))
+			else if (this.ImagenBotonLevel_31_40.HitTest(Input.GetTouch(i).position))
 			{
 				colorBoton = this.ImagenBotonLevel_31_40.color;
 				colorBoton.a = 0.3f;
 				this.ImagenBotonLevel_31_40.color = colorBoton;
 				this.BotonLevel_31_40_Pulsado = true;
 			}
-			else if (this.ImagenBotonLevel_41_50.HitTest(Input.GetTouch(0).position))
+			else if (this.ImagenBotonLevel_41_50.HitTest(Input.GetTouch(i).position))
 			{
 				colorBoton = this.ImagenBotonLevel_41_50.color;
 				colorBoton.a = 0.3f;
 				this.ImagenBotonLevel_41_50.color = colorBoton;
 				this.BotonLevel_41_50_Pulsado = true;
 			}
-			else if (this.ImagenBotonLevel_51_60.HitTest(Input.GetTouch(0).position))
+			else if (this.ImagenBotonLevel_51_60.HitTest(Input.GetTouch(i).position))
 			{
 				colorBoton = this.ImagenBotonLevel_51_60.color;
 				colorBoton.a = 0.3f;
 				this.ImagenBotonLevel_51_60.color = colorBoton;
 				this.BotonLevel_51_60_Pulsado = true;
 			}
-			else if (this.ImagenBotonLevel_61_70.HitTest(Input.GetTouch(0).position))
+			else if (this.ImagenBotonLevel_61_70.HitTest(Input.GetTouch(i).position))
 			{
 				colorBoton = this.ImagenBotonLevel_61_70.color;
 				colorBoton.a = 0.3f;
 				this.ImagenBotonLevel_61_70.color = colorBoton;
 				this.BotonLevel_61_70_Pulsado = true;
 			}
-			else if (this.ImagenBotonLevel_71_80.HitTest(Input.GetTouch(0).position))
+			else if (this.ImagenBotonLevel_71_80.HitTest(Input.GetTouch(i).position))
 			{
 				colorBoton = this.ImagenBotonLevel_71_80.color;
 				colorBoton.a = 0.3f;

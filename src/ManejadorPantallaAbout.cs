@@ -48,7 +48,7 @@ public class ManejadorPantallaAbout : MonoBehaviour
 		{
 			// A touch on the button dims it to alpha 0.3 and marks it pressed. The actual action
 			// waits for the release below.
-			if (ImagenBotonBack.HitTest(Input.GetTouch(0).position))
+			if (ImagenBotonBack.HitTest(Input.GetTouch(i).position))
 			{
 				float transparencia = 0.3f;
 				Color colorBoton = ImagenBotonBack.color;
