@@ -28,16 +28,16 @@ public class ManejadorBotonesHard : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// GetKey is true on every frame the key is held, so the menu scene may be requested several
-	/// times.
+	/// GetKeyDown is true only on the frame a key goes down, so a held key requests the menu scene
+	/// once.
 	/// </summary>
 	public void Update()
 	{
 		//Comprobaciones de botones de menú y de botón back para volver a pantalla principal
-		if(Input.GetKey(KeyCode.Menu) || Input.GetKey(KeyCode.Home))
+		if(Input.GetKeyDown(KeyCode.Menu) || Input.GetKeyDown(KeyCode.Home))
 				Application.LoadLevel("PantallaMenuInicio");
 			else
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 				Application.LoadLevel("PantallaMenuInicio");
 
 	}
