@@ -43,9 +43,9 @@ public class MostrarFPS : MonoBehaviour
     public virtual void Update()
     {
         timeleft -= Time.deltaTime;
-        // Scaling by timeScale means the display reads 0 while paused. For example, 30 frames at
-        // 1/60 s with timeScale 1 average to 60.00.
-        accum += Time.timeScale / Time.deltaTime;
+        // A paused frame (deltaTime 0) adds 0, so the pause pulls the next average down and never
+        // makes it NaN. For example, 30 frames at 1/60 s with timeScale 1 average to 60.00.
+        accum += Time.deltaTime > 0 ? Time.timeScale / Time.deltaTime : 0;
         ++frames;
         if (!(timeleft <= 0))
             return;
