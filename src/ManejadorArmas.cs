@@ -39,8 +39,8 @@ public class ManejadorArmas : MonoBehaviour
 	//Controles para poder hacer disparos respectivos de bombas y bombasShield
 	private GameObject BotonDisparoBomba;
 	/// <summary>
-	/// The button objects are found by exact name in Awake. If either is missing, Awake fails with
-	/// a null reference.
+	/// The button objects are found by exact name in Awake. In normal mode an earlier player has
+	/// deactivated the shield button, so a respawned player does not find it and goes without it.
 	/// </summary>
 	private GameObject BotonDisparoBombaShield;
 	
@@ -64,7 +64,8 @@ public class ManejadorArmas : MonoBehaviour
 		
 		//Recogida de miniatura de los botones para poder calcular la pulsación
 		ImagenBotonDisparoBomba = (GUITexture)BotonDisparoBomba.GetComponent(typeof(GUITexture));	
-		ImagenBotonDisparoBombaShield = (GUITexture)BotonDisparoBombaShield.GetComponent(typeof(GUITexture));
+		if (BotonDisparoBombaShield)
+			ImagenBotonDisparoBombaShield = (GUITexture)BotonDisparoBombaShield.GetComponent(typeof(GUITexture));
 		
 		//Colocar Elementos touch en nuestra pantalla
 		SituarControles();
@@ -98,7 +99,7 @@ public class ManejadorArmas : MonoBehaviour
 					GestionPartida.NumeroBombas--;
 					
 				}
-				else if(ImagenBotonDisparoBombaShield.HitTest(Input.GetTouch(i).position) && GestionPartida.NumeroBombasShield > 0)	
+				else if(ImagenBotonDisparoBombaShield && ImagenBotonDisparoBombaShield.HitTest(Input.GetTouch(i).position) && GestionPartida.NumeroBombasShield > 0)	
 				{
 					Instantiate(PrefabBombaShield,new Vector3(transform.position.x,transform.position.y-8,transform.position.z),transform.rotation);
 					GestionPartida.NumeroBombasShield--;
@@ -250,7 +251,7 @@ public class ManejadorArmas : MonoBehaviour
 			Accesorio.y = (Leer);															
 			ImagenBotonDisparoBombaShield.gameObject.guiTexture.pixelInset = Accesorio;		
 		}
-		else
+		else if (BotonDisparoBombaShield)
 		{
 			//Deshabilitamos el control para que no podamos pulsarlo en el modo normal
 			BotonDisparoBombaShield.SetActive(false);

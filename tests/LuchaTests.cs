@@ -81,12 +81,13 @@ public class LuchaTests
     public void ASpiderKillsThePlayerWhoComesBackAtTheStartWithOneLifeLess()
     {
         string salida = Correr(Nivel1 + "wait 11.6\nfind Player\nfind Explosion\nfind Parte\nscreen\nwait 1\nfind Player\nfind Spider_\n"
-                               + "wait 1.2\nfind Parte\nwait 2.2\nfind Spider_1\nwait 1\nfind Spider_2\n");
+                               + "wait 1.2\nfind Parte\nwait 2.2\nfind Spider_1\nwait 1\nfind Spider_2\ntouch 240 600\nwait 0.1\nrelease\n");
         Assert.Equal(new[] { "found PIK-MAN(Clone) (37.47, 9.5, 16)" }, Encontrados(salida, "PIK-MAN"));
         Assert.Single(Encontrados(salida, "Explosion"));
         Assert.Equal(5, salida.Split('\n').Count(l => Regex.IsMatch(l, "^found (Cuerpo|Pierna|Brazo)_Player")));
         Assert.Contains("label 220.8,24,48,48 X 2", Pantalla(salida, 1));
         Assert.Equal(2, salida.Split('\n').Count(l => l.StartsWith("found Spider_")));
+        Assert.DoesNotContain("error:", salida);
     }
 
     [Fact]
