@@ -133,7 +133,7 @@ public static class EscenaNivel
         partida.PuntoInicioPlayer = inicio;
         partida.SiguienteNivel = nivel < 80 ? "Escena-" + (nivel + 1) : "Scores";
 
-        new GameObject("Bolas").AddComponent<b>().Bola = bola;
+        new GameObject("Bolas").AddComponent<CrearBolas>().Bola = bola;
 
         GameObject cubos = new GameObject("CubosObstaculos");
         CrearCubosObstaculos crear = cubos.AddComponent<CrearCubosObstaculos>();

@@ -8,7 +8,7 @@ public class EstadoBola : MonoBehaviour
 
 				if (other.gameObject.tag == "Player") {	
 
-						b.NumeroDeBolas--;
+						CrearBolas.NumeroDeBolas--;
 
 						// Each ball is worth 10 points.
 						VariablesGlobales.SCORE += 10;		

@@ -212,7 +212,7 @@ public class GestionPartida : MonoBehaviour
 	{
 		//En el caso de pasarnos el nivel, cargaremos la ventana de highscore
 		//Si el número de bolas es 0 avanzamos de nivel
-		if(b.NumeroDeBolas == 0)
+		if(CrearBolas.NumeroDeBolas == 0)
 		{
 			//Comprobamos si estamos en el último nivel, si lo estamos mostramos el resultado en la ventana
 			//highscore, en caso contrario realizamos lo de siempre

@@ -145,7 +145,7 @@ public class ReglasTests
         PlayerPrefs.SetInt("LevelsEliteDesbloqueados", 0);
         VariablesGlobales.NumeroNivelActual = 80;
         VariablesGlobales.SCORE = 900;
-        b.NumeroDeBolas = 0;
+        CrearBolas.NumeroDeBolas = 0;
         partida.CambiarDeNivel("Scores");
         Motor.Esperar(Motor.Paso);
         Assert.Equal("Scores", Motor.EscenaActual);

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class b : MonoBehaviour
+public class CrearBolas : MonoBehaviour
 {
 
 		public GameObject Bola;
