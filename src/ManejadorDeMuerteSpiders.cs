@@ -21,45 +21,45 @@ public class ManejadorDeMuerteSpiders : MonoBehaviour
             // The general flag is set for any bomb hit, even when the spider's tag matches none of
             // the four below.
             GestionPartida.Spider_Muerta = true;
-            if (((GameObject) this.gameObject).tag == "Spider_1")
+            if (gameObject.tag == "Spider_1")
             {
                 GestionPartida.Numero_Spider_1_Muerta = true;
                 Instantiate(Explosion,
-                    new Vector3(((Component) this).transform.position.x,
-                        ((Component) this).transform.position.y + 2,
-                        ((Component) this).transform.position.z),
+                    new Vector3(transform.position.x,
+                        transform.position.y + 2,
+                        transform.position.z),
                     Quaternion.identity);
             }
-            else if (((GameObject) this.gameObject).tag == "Spider_2")
+            else if (gameObject.tag == "Spider_2")
             {
                 GestionPartida.Numero_Spider_2_Muerta = true;
                 Instantiate(Explosion,
-                    new Vector3(((Component) this).transform.position.x,
-                        ((Component) this).transform.position.y + 2,
-                        ((Component) this).transform.position.z),
+                    new Vector3(transform.position.x,
+                        transform.position.y + 2,
+                        transform.position.z),
                     Quaternion.identity);
             }
-            else if (((GameObject) this.gameObject).tag == "Spider_3")
+            else if (gameObject.tag == "Spider_3")
             {
                 GestionPartida.Numero_Spider_3_Muerta = true;
                 Instantiate(Explosion,
-                    new Vector3(((Component) this).transform.position.x,
-                        ((Component) this).transform.position.y + 2,
-                        ((Component) this).transform.position.z),
+                    new Vector3(transform.position.x,
+                        transform.position.y + 2,
+                        transform.position.z),
                     Quaternion.identity);
             }
-            else if (((GameObject) this.gameObject).tag == "Spider_4")
+            else if (gameObject.tag == "Spider_4")
             {
                 GestionPartida.Numero_Spider_4_Muerta = true;
                 Instantiate(Explosion,
-                    new Vector3(((Component) this).transform.position.x,
-                        ((Component) this).transform.position.y + 2,
-                        ((Component) this).transform.position.z),
+                    new Vector3(transform.position.x,
+                        transform.position.y + 2,
+                        transform.position.z),
                     Quaternion.identity);
             }
             // Both the spider and the bomb are removed, so one bomb kills at most one spider
             // through this path.
-            Destroy(((GameObject) this.gameObject));
+            Destroy(gameObject);
             Destroy(((GameObject) other.gameObject));
         }
     }

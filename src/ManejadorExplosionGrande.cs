@@ -16,50 +16,50 @@ public class ManejadorExplosionGrande : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider other)
     {
-        if (((GameObject) ((Component) other).gameObject).tag == "Spider_1")
+        if (other.gameObject.tag == "Spider_1")
         {
             GestionPartida.Spider_Muerta = true;
             GestionPartida.Numero_Spider_1_Muerta = true;
             // The explosion effect spawns at this object's position, not the spider's, 2 units up.
             Instantiate(Explosion,
-                new Vector3(((Component) this).transform.position.x,
-                    ((Component) this).transform.position.y + 2,
-                    ((Component) this).transform.position.z),
+                new Vector3(transform.position.x,
+                    transform.position.y + 2,
+                    transform.position.z),
                 Quaternion.identity);
-            Destroy(((GameObject) ((Component) other).gameObject));
+            Destroy(other.gameObject);
         }
-        else if (((GameObject) ((Component) other).gameObject).tag == "Spider_2")
+        else if (other.gameObject.tag == "Spider_2")
         {
             GestionPartida.Spider_Muerta = true;
             GestionPartida.Numero_Spider_2_Muerta = true;
             Instantiate(Explosion,
-                new Vector3(((Component) this).transform.position.x,
-                    ((Component) this).transform.position.y + 2,
-                    ((Component) this).transform.position.z),
+                new Vector3(transform.position.x,
+                    transform.position.y + 2,
+                    transform.position.z),
                 Quaternion.identity);
-            Destroy(((GameObject) ((Component) other).gameObject));
+            Destroy(other.gameObject);
         }
-        else if (((GameObject) ((Component) other).gameObject).tag == "Spider_3")
+        else if (other.gameObject.tag == "Spider_3")
         {
             GestionPartida.Spider_Muerta = true;
             GestionPartida.Numero_Spider_3_Muerta = true;
             Instantiate(Explosion,
-                new Vector3(((Component) this).transform.position.x,
-                    ((Component) this).transform.position.y + 2,
-                    ((Component) this).transform.position.z),
+                new Vector3(transform.position.x,
+                    transform.position.y + 2,
+                    transform.position.z),
                 Quaternion.identity);
-            Destroy(((GameObject) ((Component) other).gameObject));
+            Destroy(other.gameObject);
         }
-        else if (((GameObject) ((Component) other).gameObject).tag == "Spider_4")
+        else if (other.gameObject.tag == "Spider_4")
         {
             GestionPartida.Spider_Muerta = true;
             GestionPartida.Numero_Spider_4_Muerta = true;
             Instantiate(Explosion,
-                new Vector3(((Component) this).transform.position.x,
-                    ((Component) this).transform.position.y + 2,
-                    ((Component) this).transform.position.z),
+                new Vector3(transform.position.x,
+                    transform.position.y + 2,
+                    transform.position.z),
                 Quaternion.identity);
-            Destroy(((GameObject) ((Component) other).gameObject));
+            Destroy(other.gameObject);
         }
     }
 

@@ -27,24 +27,24 @@ public class ManejadorGUILoading : MonoBehaviour
     public virtual void SituarTextoLoading()
     {
         TextoLoading = (GUIText) ObjetoTextoLoading.GetComponent(typeof(GUIText));
-        ((Component) TextoLoading).transform.position = Vector3.zero;
+        TextoLoading.transform.position = Vector3.zero;
         // Z of 2 only sets draw order among GUI elements; x and y stay 0 so pixelOffset alone
         // positions the text.
         int ReferenciaZ = 2;
-        var position = ((Component) TextoLoading).transform.position;
+        var position = TextoLoading.transform.position;
         var z = position.z = ReferenciaZ;
-        ((Component) TextoLoading).transform.position = position;
-        ((Component) TextoLoading).transform.localScale = Vector3.zero;
+        TextoLoading.transform.position = position;
+        TextoLoading.transform.localScale = Vector3.zero;
         float MargenTextoX = Screen.width * 0.02f;
-        var pixelOffset = ((Component) TextoLoading).guiText.pixelOffset;
+        var pixelOffset = TextoLoading.guiText.pixelOffset;
         var x = pixelOffset.x = MargenTextoX;
-        ((Component) TextoLoading).guiText.pixelOffset = pixelOffset;
+        TextoLoading.guiText.pixelOffset = pixelOffset;
         // Offset Y equals the full screen height, anchoring the text at the top edge; X is 2% in,
         // e.g. 16 px on an 800 px wide screen.
         int MargenTextoY = Screen.height;
-        var pixelOffset_1 = ((Component) TextoLoading).guiText.pixelOffset;
+        var pixelOffset_1 = TextoLoading.guiText.pixelOffset;
         var y = pixelOffset_1.y = MargenTextoY;
-        ((Component) TextoLoading).guiText.pixelOffset = pixelOffset_1;
+        TextoLoading.guiText.pixelOffset = pixelOffset_1;
         TextoLoading.text = "LOADING . . . . .";
     }
 

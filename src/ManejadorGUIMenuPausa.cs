@@ -62,7 +62,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
         int I;
         // Every iteration tests touch I, so any finger can press a button.
         for (I = 0; I < Input.touchCount; I++)
-            if (((GUIElement) ImagenBotonPausa).HitTest(Input.GetTouch(I).position) && !pausa)
+            if (ImagenBotonPausa.HitTest(Input.GetTouch(I).position) && !pausa)
             {
                 float AlphaTouch = 0.3f;
                 Color color = ImagenBotonPausa.color;
@@ -70,7 +70,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
                 ImagenBotonPausa.color = color;
                 BotonPausaPulsado = true;
             }
-            else if (((GUIElement) ImagenBotonResume).HitTest(Input.GetTouch(I).position) && pausa == Activar)
+            else if (ImagenBotonResume.HitTest(Input.GetTouch(I).position) && pausa == Activar)
             {
                 float AlphaTouch = 0.3f;
                 Color color = ImagenBotonResume.color;
@@ -78,7 +78,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
                 ImagenBotonResume.color = color;
                 BotonResumePulsado = true;
             }
-            else if (((GUIElement) ImagenBotonBack).HitTest(Input.GetTouch(I).position) && pausa == Activar)
+            else if (ImagenBotonBack.HitTest(Input.GetTouch(I).position) && pausa == Activar)
             {
                 float AlphaTouch = 0.3f;
                 Color color = ImagenBotonBack.color;
@@ -150,69 +150,69 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
     {
         // Integer division: on 1280 px height this gives 128.
         float EspacioEntreBotones = Screen.height / 10;
-        ((Component) ImagenBotonPausa).transform.position = Vector3.zero;
-        ((Component) ImagenBotonPausa).transform.localScale = Vector3.zero;
+        ImagenBotonPausa.transform.position = Vector3.zero;
+        ImagenBotonPausa.transform.localScale = Vector3.zero;
         int TamanoBotonPausaX = Screen.width / 5;
-        var pixelInset = ((Component) ImagenBotonPausa).guiTexture.pixelInset;
+        var pixelInset = ImagenBotonPausa.guiTexture.pixelInset;
         var width = pixelInset.width = TamanoBotonPausaX;
-        ((Component) ImagenBotonPausa).guiTexture.pixelInset = pixelInset;
+        ImagenBotonPausa.guiTexture.pixelInset = pixelInset;
         // Height is copied from the width to keep the pause button square, e.g. 160×160 on an 800
         // px wide screen.
-        var height = ((Component) ImagenBotonPausa).guiTexture.pixelInset.width;
-        var pixelInset_1 = ((Component) ImagenBotonPausa).guiTexture.pixelInset;
+        var height = ImagenBotonPausa.guiTexture.pixelInset.width;
+        var pixelInset_1 = ImagenBotonPausa.guiTexture.pixelInset;
         var height_1 = pixelInset_1.height = height;
-        ((Component) ImagenBotonPausa).guiTexture.pixelInset = pixelInset_1;
+        ImagenBotonPausa.guiTexture.pixelInset = pixelInset_1;
         float PosicionX_BotonPausa = Screen.width * 0.77f;
-        var pixelInset_2 = ((Component) ImagenBotonPausa).guiTexture.pixelInset;
+        var pixelInset_2 = ImagenBotonPausa.guiTexture.pixelInset;
         var x = pixelInset_2.x = PosicionX_BotonPausa;
-        ((Component) ImagenBotonPausa).guiTexture.pixelInset = pixelInset_2;
+        ImagenBotonPausa.guiTexture.pixelInset = pixelInset_2;
         float PosicionY_BotonPausa = Screen.height * 0.2f;
-        var pixelInset_3 = ((Component) ImagenBotonPausa).guiTexture.pixelInset;
+        var pixelInset_3 = ImagenBotonPausa.guiTexture.pixelInset;
         var y = pixelInset_3.y = PosicionY_BotonPausa;
-        ((Component) ImagenBotonPausa).guiTexture.pixelInset = pixelInset_3;
-        ((Component) ImagenBotonResume).transform.position = Vector3.zero;
-        ((Component) ImagenBotonResume).transform.localScale = Vector3.zero;
+        ImagenBotonPausa.guiTexture.pixelInset = pixelInset_3;
+        ImagenBotonResume.transform.position = Vector3.zero;
+        ImagenBotonResume.transform.localScale = Vector3.zero;
         float TamanoBotonResumeX = Screen.width / 1.7f;
-        var pixelInset_4 = ((Component) ImagenBotonResume).guiTexture.pixelInset;
+        var pixelInset_4 = ImagenBotonResume.guiTexture.pixelInset;
         var width_1 = pixelInset_4.width = TamanoBotonResumeX;
-        ((Component) ImagenBotonResume).guiTexture.pixelInset = pixelInset_4;
+        ImagenBotonResume.guiTexture.pixelInset = pixelInset_4;
         int TamanoBotonResumeY = Screen.height / 11;
-        var pixelInset_5 = ((Component) ImagenBotonResume).guiTexture.pixelInset;
+        var pixelInset_5 = ImagenBotonResume.guiTexture.pixelInset;
         var height_2 = pixelInset_5.height = TamanoBotonResumeY;
-        ((Component) ImagenBotonResume).guiTexture.pixelInset = pixelInset_5;
+        ImagenBotonResume.guiTexture.pixelInset = pixelInset_5;
         // Centers horizontally: 800 wide gives width about 470.6 and x about 164.7.
         float PosicionX_BotonResume = Screen.width / 2 -
-                                      ((Component) ImagenBotonResume).guiTexture.pixelInset.width / 2;
-        var pixelInset_6 = ((Component) ImagenBotonResume).guiTexture.pixelInset;
+                                      ImagenBotonResume.guiTexture.pixelInset.width / 2;
+        var pixelInset_6 = ImagenBotonResume.guiTexture.pixelInset;
         var x_1 = pixelInset_6.x = PosicionX_BotonResume;
-        ((Component) ImagenBotonResume).guiTexture.pixelInset = pixelInset_6;
+        ImagenBotonResume.guiTexture.pixelInset = pixelInset_6;
         // Resume sits one spacing below two thirds of the height, e.g. 853.3 - 128 = 725.3 on 1280
         // px.
         float PosicionY_BotonResume = Screen.height / 1.5f - EspacioEntreBotones;
-        var pixelInset_7 = ((Component) ImagenBotonResume).guiTexture.pixelInset;
+        var pixelInset_7 = ImagenBotonResume.guiTexture.pixelInset;
         var y_1 = pixelInset_7.y = PosicionY_BotonResume;
-        ((Component) ImagenBotonResume).guiTexture.pixelInset = pixelInset_7;
-        ((Component) ImagenBotonBack).transform.position = Vector3.zero;
-        ((Component) ImagenBotonBack).transform.localScale = Vector3.zero;
+        ImagenBotonResume.guiTexture.pixelInset = pixelInset_7;
+        ImagenBotonBack.transform.position = Vector3.zero;
+        ImagenBotonBack.transform.localScale = Vector3.zero;
         float TamanoBotonBackX = Screen.width / 1.7f;
-        var pixelInset_8 = ((Component) ImagenBotonBack).guiTexture.pixelInset;
+        var pixelInset_8 = ImagenBotonBack.guiTexture.pixelInset;
         var width_2 = pixelInset_8.width = TamanoBotonBackX;
-        ((Component) ImagenBotonBack).guiTexture.pixelInset = pixelInset_8;
+        ImagenBotonBack.guiTexture.pixelInset = pixelInset_8;
         int TamanoBotonBackY = Screen.height / 11;
-        var pixelInset_9 = ((Component) ImagenBotonBack).guiTexture.pixelInset;
+        var pixelInset_9 = ImagenBotonBack.guiTexture.pixelInset;
         var height_3 = pixelInset_9.height = TamanoBotonBackY;
-        ((Component) ImagenBotonBack).guiTexture.pixelInset = pixelInset_9;
+        ImagenBotonBack.guiTexture.pixelInset = pixelInset_9;
         float PosicionX_BotonBack = Screen.width / 2 -
-                                    ((Component) ImagenBotonBack).guiTexture.pixelInset.width / 2;
-        var pixelInset_10 = ((Component) ImagenBotonBack).guiTexture.pixelInset;
+                                    ImagenBotonBack.guiTexture.pixelInset.width / 2;
+        var pixelInset_10 = ImagenBotonBack.guiTexture.pixelInset;
         var x_2 = pixelInset_10.x = PosicionX_BotonBack;
-        ((Component) ImagenBotonBack).guiTexture.pixelInset = pixelInset_10;
+        ImagenBotonBack.guiTexture.pixelInset = pixelInset_10;
         // Back sits 2.8 spacings down, e.g. 853.3 - 358.4 = 494.9, leaving room for the
         // Screen.height/11 button height.
         float PosicionY_BotonBack = Screen.height / 1.5f - EspacioEntreBotones * 2.8f;
-        var pixelInset_11 = ((Component) ImagenBotonBack).guiTexture.pixelInset;
+        var pixelInset_11 = ImagenBotonBack.guiTexture.pixelInset;
         var y_2 = pixelInset_11.y = PosicionY_BotonBack;
-        ((Component) ImagenBotonBack).guiTexture.pixelInset = pixelInset_11;
+        ImagenBotonBack.guiTexture.pixelInset = pixelInset_11;
     }
 
     public virtual void Main()

@@ -20,8 +20,8 @@ public class ManejadorGUIPuntuacion500 : MonoBehaviour
     /// </summary>
     public virtual IEnumerator ActivarGUIPlayer()
     {
-        GameObject Obj = (GameObject) Instantiate(ObjetoGUIPlayer, ((Component) this).transform.position,
-            ((Component) this).transform.rotation);
+        GameObject Obj = (GameObject) Instantiate(ObjetoGUIPlayer, transform.position,
+            transform.rotation);
         yield return new WaitForSeconds(0.5f);
         Destroy(Obj);
     }

@@ -21,16 +21,16 @@ public class ManejadorGranada : MonoBehaviour
     public virtual void Start()
     {
         // Self-destructs after 10 seconds if it never collides.
-        Destroy(((GameObject) this.gameObject), nTime);
+        Destroy(gameObject, nTime);
     }
 
     public virtual void Update()
     {
         if (UseRotation)
         {
-            ((Component) this).transform.Rotate(Vector3.right, 50 * Time.deltaTime, Space.World);
-            ((Component) this).transform.Rotate(Vector3.up, 50 * Time.deltaTime, Space.World);
-            ((Component) this).transform.Rotate(Vector3.forward, 50 * Time.deltaTime, Space.World);
+            transform.Rotate(Vector3.right, 50 * Time.deltaTime, Space.World);
+            transform.Rotate(Vector3.up, 50 * Time.deltaTime, Space.World);
+            transform.Rotate(Vector3.forward, 50 * Time.deltaTime, Space.World);
         }
     }
 
@@ -44,7 +44,7 @@ public class ManejadorGranada : MonoBehaviour
         // With rotation enabled, the splash faces along the surface normal.
         if (UseRotation == Activar) rot = Quaternion.FromToRotation(Vector3.forward, contact.normal);
         Instantiate(SplashObject, pos, rot);
-        Destroy(((GameObject) this.gameObject));
+        Destroy(gameObject);
     }
 
     public virtual void Main()

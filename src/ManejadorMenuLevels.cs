@@ -59,7 +59,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 		// The GUILoading and AudioSource components are fetched from this same GameObject. Update
 		// uses both without checks, so both must be attached here.
 		this.ScriptGUILoading = ((GUILoading) this.GetComponent("GUILoading"));
-		if (((object) PlayerPrefs.GetInt("LevelsDesbloqueados")) == ((object) null))
+		if (PlayerPrefs.GetInt("LevelsDesbloqueados") == null)
 		{
 			PlayerPrefs.SetInt("LevelsDesbloqueados", 0);
 		}
@@ -161,7 +161,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 		{
 			// The click plays at full volume through the shared AudioSource. It uses that source's
 			// assigned clip, so a clip must be set on the component.
-			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, (float) 1);
+			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, 1);
 			colorBoton = this.ImagenBotonLevel_1_10.color;
 			colorBoton.a = 1;
 			this.ImagenBotonLevel_1_10.color = colorBoton;
@@ -176,7 +176,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 		}
 		else if (Input.touchCount == 0 && this.BotonLevel_11_20_Pulsado == btnpressed)
 		{
-			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, (float) 1);
+			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, 1);
 			colorBoton = this.ImagenBotonLevel_11_20.color;
 			colorBoton.a = 1;
 			this.ImagenBotonLevel_11_20.color = colorBoton;
@@ -186,7 +186,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 		}
 		else if (Input.touchCount == 0 && this.BotonLevel_21_30_Pulsado == btnpressed)
 		{
-			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, (float) 1);
+			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, 1);
 			colorBoton = this.ImagenBotonLevel_21_30.color;
 			colorBoton.a = 1;
 			this.ImagenBotonLevel_21_30.color = colorBoton;
@@ -196,7 +196,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 		}
 		else if (Input.touchCount == 0 && this.BotonLevel_31_40_Pulsado == btnpressed)
 		{
-			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, (float) 1);
+			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, 1);
 			colorBoton = this.ImagenBotonLevel_31_40.color;
 			colorBoton.a = 1;
 			this.ImagenBotonLevel_31_40.color = colorBoton;
@@ -206,7 +206,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 		}
 		else if (Input.touchCount == 0 && this.BotonLevel_41_50_Pulsado == btnpressed)
 		{
-			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, (float) 1);
+			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, 1);
 			colorBoton = this.ImagenBotonLevel_41_50.color;
 			colorBoton.a = 1;
 			this.ImagenBotonLevel_41_50.color = colorBoton;
@@ -216,7 +216,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 		}
 		else if (Input.touchCount == 0 && this.BotonLevel_51_60_Pulsado == btnpressed)
 		{
-			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, (float) 1);
+			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, 1);
 			colorBoton = this.ImagenBotonLevel_51_60.color;
 			colorBoton.a = 1;
 			this.ImagenBotonLevel_51_60.color = colorBoton;
@@ -226,7 +226,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 		}
 		else if (Input.touchCount == 0 && this.BotonLevel_61_70_Pulsado == btnpressed)
 		{
-			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, (float) 1);
+			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, 1);
 			colorBoton = this.ImagenBotonLevel_61_70.color;
 			colorBoton.a = 1;
 			this.ImagenBotonLevel_61_70.color = colorBoton;
@@ -236,7 +236,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 		}
 		else if (Input.touchCount == 0 && this.BotonLevel_71_80_Pulsado == btnpressed)
 		{
-			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, (float) 1);
+			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, 1);
 			colorBoton = this.ImagenBotonLevel_71_80.color;
 			colorBoton.a = 1;
 			this.ImagenBotonLevel_71_80.color = colorBoton;
@@ -273,7 +273,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 		this.ImagenFondo = ((GUITexture) this.Fondo.GetComponent(typeof(GUITexture)));
 		// The margin is 6% of the screen width, so the gaps between rows also scale with width,
 		// not height. With a 480 x 800 screen, margen = 28.8 px.
-		float margen = ((float) Screen.width) * 0.06f;
+		float margen = Screen.width * 0.06f;
 		// Screen.width / 4 is integer division, done before the float conversion, so lado drops
 		// any remainder. Both 480 and 483 give 120. Every button and locked image is a lado x lado
 		// square.
@@ -633,7 +633,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 		this.ImagenFondo.transform.position = posicion;
 		this.ImagenFondo.transform.localScale = Vector3.zero;
 		recuadro = this.ImagenFondo.guiTexture.pixelInset;
-		recuadro.width = ((float) Screen.width) * 0.8f;
+		recuadro.width = Screen.width * 0.8f;
 		this.ImagenFondo.guiTexture.pixelInset = recuadro;
 		recuadro = this.ImagenFondo.guiTexture.pixelInset;
 		// At width 480: the background is 384 px wide and 652.8 px tall. The height is not limited
