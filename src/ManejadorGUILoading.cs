@@ -32,19 +32,19 @@ public class ManejadorGUILoading : MonoBehaviour
         // positions the text.
         int ReferenciaZ = 2;
         var position = TextoLoading.transform.position;
-        var z = position.z = ReferenciaZ;
+        position.z = ReferenciaZ;
         TextoLoading.transform.position = position;
         TextoLoading.transform.localScale = Vector3.zero;
         float MargenTextoX = Screen.width * 0.02f;
         var pixelOffset = TextoLoading.guiText.pixelOffset;
-        var x = pixelOffset.x = MargenTextoX;
+        pixelOffset.x = MargenTextoX;
         TextoLoading.guiText.pixelOffset = pixelOffset;
         // Offset Y equals the full screen height, anchoring the text at the top edge; X is 2% in,
         // e.g. 16 px on an 800 px wide screen.
         int MargenTextoY = Screen.height;
-        var pixelOffset_1 = TextoLoading.guiText.pixelOffset;
-        var y = pixelOffset_1.y = MargenTextoY;
-        TextoLoading.guiText.pixelOffset = pixelOffset_1;
+        pixelOffset = TextoLoading.guiText.pixelOffset;
+        pixelOffset.y = MargenTextoY;
+        TextoLoading.guiText.pixelOffset = pixelOffset;
         TextoLoading.text = "LOADING . . . . .";
     }
 

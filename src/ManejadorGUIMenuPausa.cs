@@ -66,7 +66,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
             {
                 float AlphaTouch = 0.3f;
                 Color color = ImagenBotonPausa.color;
-                var a = color.a = AlphaTouch;
+                color.a = AlphaTouch;
                 ImagenBotonPausa.color = color;
                 BotonPausaPulsado = true;
             }
@@ -74,7 +74,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
             {
                 float AlphaTouch = 0.3f;
                 Color color = ImagenBotonResume.color;
-                var a = color.a = AlphaTouch;
+                color.a = AlphaTouch;
                 ImagenBotonResume.color = color;
                 BotonResumePulsado = true;
             }
@@ -82,7 +82,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
             {
                 float AlphaTouch = 0.3f;
                 Color color = ImagenBotonBack.color;
-                var a = color.a = AlphaTouch;
+                color.a = AlphaTouch;
                 ImagenBotonBack.color = color;
                 BotonBackPulsado = true;
             }
@@ -93,7 +93,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
             BotonPausaPulsado = false;
             int Alpha = 1;
             Color color = ImagenBotonPausa.color;
-            var a = color.a = Alpha;
+            color.a = Alpha;
             ImagenBotonPausa.color = color;
             pausa = true;
             Time.timeScale = 0;
@@ -112,7 +112,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
                 BotonResumePulsado = false;
                 int Alpha = 1;
                 Color color = ImagenBotonResume.color;
-                var a = color.a = Alpha;
+                color.a = Alpha;
                 ImagenBotonResume.color = color;
                 pausa = false;
                 Time.timeScale = 1;
@@ -131,7 +131,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
                     BotonBackPulsado = false;
                     int Alpha = 1;
                     Color color = ImagenBotonBack.color;
-                    var a = color.a = Alpha;
+                    color.a = Alpha;
                     ImagenBotonBack.color = color;
                     pausa = false;
                     Time.timeScale = 1;
@@ -154,65 +154,65 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
         ImagenBotonPausa.transform.localScale = Vector3.zero;
         int TamanoBotonPausaX = Screen.width / 5;
         var pixelInset = ImagenBotonPausa.guiTexture.pixelInset;
-        var width = pixelInset.width = TamanoBotonPausaX;
+        pixelInset.width = TamanoBotonPausaX;
         ImagenBotonPausa.guiTexture.pixelInset = pixelInset;
         // Height is copied from the width to keep the pause button square, e.g. 160×160 on an 800
         // px wide screen.
-        var height = ImagenBotonPausa.guiTexture.pixelInset.width;
-        var pixelInset_1 = ImagenBotonPausa.guiTexture.pixelInset;
-        var height_1 = pixelInset_1.height = height;
-        ImagenBotonPausa.guiTexture.pixelInset = pixelInset_1;
+        float TamanoBotonPausaY = ImagenBotonPausa.guiTexture.pixelInset.width;
+        pixelInset = ImagenBotonPausa.guiTexture.pixelInset;
+        pixelInset.height = TamanoBotonPausaY;
+        ImagenBotonPausa.guiTexture.pixelInset = pixelInset;
         float PosicionX_BotonPausa = Screen.width * 0.77f;
-        var pixelInset_2 = ImagenBotonPausa.guiTexture.pixelInset;
-        var x = pixelInset_2.x = PosicionX_BotonPausa;
-        ImagenBotonPausa.guiTexture.pixelInset = pixelInset_2;
+        pixelInset = ImagenBotonPausa.guiTexture.pixelInset;
+        pixelInset.x = PosicionX_BotonPausa;
+        ImagenBotonPausa.guiTexture.pixelInset = pixelInset;
         float PosicionY_BotonPausa = Screen.height * 0.2f;
-        var pixelInset_3 = ImagenBotonPausa.guiTexture.pixelInset;
-        var y = pixelInset_3.y = PosicionY_BotonPausa;
-        ImagenBotonPausa.guiTexture.pixelInset = pixelInset_3;
+        pixelInset = ImagenBotonPausa.guiTexture.pixelInset;
+        pixelInset.y = PosicionY_BotonPausa;
+        ImagenBotonPausa.guiTexture.pixelInset = pixelInset;
         ImagenBotonResume.transform.position = Vector3.zero;
         ImagenBotonResume.transform.localScale = Vector3.zero;
         float TamanoBotonResumeX = Screen.width / 1.7f;
-        var pixelInset_4 = ImagenBotonResume.guiTexture.pixelInset;
-        var width_1 = pixelInset_4.width = TamanoBotonResumeX;
-        ImagenBotonResume.guiTexture.pixelInset = pixelInset_4;
+        pixelInset = ImagenBotonResume.guiTexture.pixelInset;
+        pixelInset.width = TamanoBotonResumeX;
+        ImagenBotonResume.guiTexture.pixelInset = pixelInset;
         int TamanoBotonResumeY = Screen.height / 11;
-        var pixelInset_5 = ImagenBotonResume.guiTexture.pixelInset;
-        var height_2 = pixelInset_5.height = TamanoBotonResumeY;
-        ImagenBotonResume.guiTexture.pixelInset = pixelInset_5;
+        pixelInset = ImagenBotonResume.guiTexture.pixelInset;
+        pixelInset.height = TamanoBotonResumeY;
+        ImagenBotonResume.guiTexture.pixelInset = pixelInset;
         // Centers horizontally: 800 wide gives width about 470.6 and x about 164.7.
         float PosicionX_BotonResume = Screen.width / 2 -
                                       ImagenBotonResume.guiTexture.pixelInset.width / 2;
-        var pixelInset_6 = ImagenBotonResume.guiTexture.pixelInset;
-        var x_1 = pixelInset_6.x = PosicionX_BotonResume;
-        ImagenBotonResume.guiTexture.pixelInset = pixelInset_6;
+        pixelInset = ImagenBotonResume.guiTexture.pixelInset;
+        pixelInset.x = PosicionX_BotonResume;
+        ImagenBotonResume.guiTexture.pixelInset = pixelInset;
         // Resume sits one spacing below two thirds of the height, e.g. 853.3 - 128 = 725.3 on 1280
         // px.
         float PosicionY_BotonResume = Screen.height / 1.5f - EspacioEntreBotones;
-        var pixelInset_7 = ImagenBotonResume.guiTexture.pixelInset;
-        var y_1 = pixelInset_7.y = PosicionY_BotonResume;
-        ImagenBotonResume.guiTexture.pixelInset = pixelInset_7;
+        pixelInset = ImagenBotonResume.guiTexture.pixelInset;
+        pixelInset.y = PosicionY_BotonResume;
+        ImagenBotonResume.guiTexture.pixelInset = pixelInset;
         ImagenBotonBack.transform.position = Vector3.zero;
         ImagenBotonBack.transform.localScale = Vector3.zero;
         float TamanoBotonBackX = Screen.width / 1.7f;
-        var pixelInset_8 = ImagenBotonBack.guiTexture.pixelInset;
-        var width_2 = pixelInset_8.width = TamanoBotonBackX;
-        ImagenBotonBack.guiTexture.pixelInset = pixelInset_8;
+        pixelInset = ImagenBotonBack.guiTexture.pixelInset;
+        pixelInset.width = TamanoBotonBackX;
+        ImagenBotonBack.guiTexture.pixelInset = pixelInset;
         int TamanoBotonBackY = Screen.height / 11;
-        var pixelInset_9 = ImagenBotonBack.guiTexture.pixelInset;
-        var height_3 = pixelInset_9.height = TamanoBotonBackY;
-        ImagenBotonBack.guiTexture.pixelInset = pixelInset_9;
+        pixelInset = ImagenBotonBack.guiTexture.pixelInset;
+        pixelInset.height = TamanoBotonBackY;
+        ImagenBotonBack.guiTexture.pixelInset = pixelInset;
         float PosicionX_BotonBack = Screen.width / 2 -
                                     ImagenBotonBack.guiTexture.pixelInset.width / 2;
-        var pixelInset_10 = ImagenBotonBack.guiTexture.pixelInset;
-        var x_2 = pixelInset_10.x = PosicionX_BotonBack;
-        ImagenBotonBack.guiTexture.pixelInset = pixelInset_10;
+        pixelInset = ImagenBotonBack.guiTexture.pixelInset;
+        pixelInset.x = PosicionX_BotonBack;
+        ImagenBotonBack.guiTexture.pixelInset = pixelInset;
         // Back sits 2.8 spacings down, e.g. 853.3 - 358.4 = 494.9, leaving room for the
         // Screen.height/11 button height.
         float PosicionY_BotonBack = Screen.height / 1.5f - EspacioEntreBotones * 2.8f;
-        var pixelInset_11 = ImagenBotonBack.guiTexture.pixelInset;
-        var y_2 = pixelInset_11.y = PosicionY_BotonBack;
-        ImagenBotonBack.guiTexture.pixelInset = pixelInset_11;
+        pixelInset = ImagenBotonBack.guiTexture.pixelInset;
+        pixelInset.y = PosicionY_BotonBack;
+        ImagenBotonBack.guiTexture.pixelInset = pixelInset;
     }
 
     public virtual void Main()
