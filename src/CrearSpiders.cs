@@ -38,28 +38,27 @@ public class CrearSpiders : MonoBehaviour
 	/// </summary>
 	IEnumerator InstanciarSpider ()
 	{
-		bool estado = true;
-		if (GestionPartida.Numero_Spider_1_Muerta == estado) {
+		if (GestionPartida.Numero_Spider_1_Muerta == true) {
 			GestionPartida.Numero_Spider_1_Muerta = false;
 			yield return new WaitForSeconds (3);
 			Instantiate (Spider_1, transform.position, transform.rotation);
 		}
 		
-		if (GestionPartida.Numero_Spider_2_Muerta == estado) {
+		if (GestionPartida.Numero_Spider_2_Muerta == true) {
 			GestionPartida.Numero_Spider_2_Muerta = false;
 			yield return new WaitForSeconds (4);
 			Instantiate (Spider_2, transform.position, transform.rotation);
 		}
 		
-		if (GestionPartida.Numero_Spider_3_Muerta == estado) {
+		if (GestionPartida.Numero_Spider_3_Muerta == true) {
 			GestionPartida.Numero_Spider_3_Muerta = false;
 			yield return new WaitForSeconds (5);
 			Instantiate (Spider_3, transform.position, transform.rotation);
 		}
 		
 		// The fourth spider exists only on the elite level.
-		if (VariablesGlobales.LevelEliteCargado == estado) {
-			if (GestionPartida.Numero_Spider_4_Muerta == estado) {
+		if (VariablesGlobales.LevelEliteCargado == true) {
+			if (GestionPartida.Numero_Spider_4_Muerta == true) {
 				GestionPartida.Numero_Spider_4_Muerta = false;
 				yield return new WaitForSeconds (7);
 				Instantiate (Spider_4, transform.position, transform.rotation);
@@ -72,14 +71,13 @@ public class CrearSpiders : MonoBehaviour
 	/// </summary>
 	IEnumerator InstanciarSpiderInicioNivel ()
 	{
-		bool estado = true;
 		yield return new WaitForSeconds (1.5f);
 		Instantiate (Spider_1, transform.position, transform.rotation);
 		yield return new WaitForSeconds (1f);
 		Instantiate (Spider_2, transform.position, transform.rotation);	
 		yield return new WaitForSeconds (1f);
 		Instantiate (Spider_3, transform.position, transform.rotation);	
-		if (VariablesGlobales.LevelEliteCargado == estado) {
+		if (VariablesGlobales.LevelEliteCargado == true) {
 			yield return new WaitForSeconds (1f);
 			Instantiate (Spider_4, transform.position, transform.rotation);
 		}

@@ -128,8 +128,6 @@ public class GestionPartida : MonoBehaviour
 	//Método que se encarga de realizar la gestión por cada fotograma 
 	public void Update()
 	{
-		// This local only exists to be compared against; it is always true.
-		bool Activado = true;
 
 		//Por si mataramos alguna Spider, atualizamos nuestro guiPlayer para que nos 
 		//indique de manera visual que hemos matado algo
@@ -144,7 +142,7 @@ public class GestionPartida : MonoBehaviour
 
 		//Si nos han tocado, comprobamos que hayamos perdido vidas
 		//Si hemos perdido vida cargamosla posición inicial con un pequeño "delay"
-		if(EliminarVida == Activado)
+		if(EliminarVida == true)
 		{
 			// The flag is cleared before lives are decremented, so one hit costs exactly one life,
 			// even if the player is still touching the enemy on the next frame.
@@ -259,8 +257,6 @@ public class GestionPartida : MonoBehaviour
 	//Método que se encarga de controlar los niveles nuevos desbloqueados
 	public void ControladorNivelesDesbloqueados()
 	{
-		// This local only exists to be compared against; it is always true.
-		bool Activado = true;
 		if(!VariablesGlobales.LevelEliteCargado)
 		{
 			// Normal and Elite progress are stored under separate PlayerPrefs keys, and
@@ -270,7 +266,7 @@ public class GestionPartida : MonoBehaviour
 				PlayerPrefs.SetInt("LevelsDesbloqueados",VariablesGlobales.NumeroNivelActual);
 			}
 		}
-		else if (VariablesGlobales.LevelEliteCargado == Activado)
+		else if (VariablesGlobales.LevelEliteCargado == true)
 		{
 			
 			// The Elite counter also holds the 1 that clearing level 80 writes.

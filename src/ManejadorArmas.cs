@@ -79,8 +79,6 @@ public class ManejadorArmas : MonoBehaviour
 	public void Update ()
 	{	
 		if (Time.timeScale == 0) return;
-		// This local only exists to be compared against; it is always true.
-		bool Activado = true;
 
 		//For que nos comprueba si hay más de un toque
 		//En función de si hay más de un toque, hacemos el correspondiente disparo
@@ -107,7 +105,7 @@ public class ManejadorArmas : MonoBehaviour
 				
 				//En el caso de jugar en Hard, detectar las coordenadas donde hemos pulsado para realizar
 				//Un disparo de granada
-				if(VariablesGlobales.LevelEliteCargado == Activado)
+				if(VariablesGlobales.LevelEliteCargado == true)
 				{					
 					//Realizamos el ray y el hit para detectar lo que hemos pulsado
 					ray = Camera.main.ScreenPointToRay (Input.GetTouch(i).position);
@@ -180,8 +178,6 @@ public class ManejadorArmas : MonoBehaviour
 	//Método que se encarga de situar los controles en su posición correspondiente
 	public void SituarControles()
 	{
-		// This local only exists to be compared against; it is always true.
-		bool Activado = true;
 		
 		//Botón DisparoBombas
 		//Necesario inicializar a 0, si no hace transformaciones que nos estropean las correspondientes escalas
@@ -222,7 +218,7 @@ public class ManejadorArmas : MonoBehaviour
 
 		//Repetimos toda la operativa anterior para acabar colocando la posición del BotonDisparoBombaShield
 		//y establecer unas dimensiones al mismo
-		if(VariablesGlobales.LevelEliteCargado == Activado)
+		if(VariablesGlobales.LevelEliteCargado == true)
 		{
 			
 			ImagenBotonDisparoBombaShield.gameObject.transform.position = Vector3.zero;			

@@ -58,7 +58,6 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool Activar = true;
         int I;
         // Every iteration tests touch I, so any finger can press a button.
         for (I = 0; I < Input.touchCount; I++)
@@ -70,7 +69,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
                 ImagenBotonPausa.color = color;
                 BotonPausaPulsado = true;
             }
-            else if (ImagenBotonResume.HitTest(Input.GetTouch(I).position) && pausa == Activar)
+            else if (ImagenBotonResume.HitTest(Input.GetTouch(I).position) && pausa == true)
             {
                 float AlphaTouch = 0.3f;
                 Color color = ImagenBotonResume.color;
@@ -78,7 +77,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
                 ImagenBotonResume.color = color;
                 BotonResumePulsado = true;
             }
-            else if (ImagenBotonBack.HitTest(Input.GetTouch(I).position) && pausa == Activar)
+            else if (ImagenBotonBack.HitTest(Input.GetTouch(I).position) && pausa == true)
             {
                 float AlphaTouch = 0.3f;
                 Color color = ImagenBotonBack.color;
@@ -88,7 +87,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
             }
         // Pausing freezes scaled time and mutes all audio; unscaled input still works, which lets
         // the resume button be read while paused.
-        if (Input.touchCount == 0 && BotonPausaPulsado == Activar)
+        if (Input.touchCount == 0 && BotonPausaPulsado == true)
         {
             BotonPausaPulsado = false;
             int Alpha = 1;
@@ -107,7 +106,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
         {
             // Resume restores time scale 1, full volume and 0.4 lighting, and hides the two menu
             // buttons again.
-            if (Input.touchCount == 0 && BotonResumePulsado == Activar)
+            if (Input.touchCount == 0 && BotonResumePulsado == true)
             {
                 BotonResumePulsado = false;
                 int Alpha = 1;
@@ -126,7 +125,7 @@ public class ManejadorGUIMenuPausa : MonoBehaviour
             {
                 // Time and volume are restored before loading the scene, since both persist across
                 // scene loads.
-                if (Input.touchCount == 0 && BotonBackPulsado == Activar)
+                if (Input.touchCount == 0 && BotonBackPulsado == true)
                 {
                     BotonBackPulsado = false;
                     int Alpha = 1;

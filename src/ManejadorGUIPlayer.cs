@@ -25,7 +25,6 @@ public class ManejadorGUIPlayer : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool Activar = true;
         GUI.skin = MiSkin;
         // Icons are laid out right to left in multiples of the icon size, each count label 0.8
         // icon widths right of its icon.
@@ -36,7 +35,7 @@ public class ManejadorGUIPlayer : MonoBehaviour
             new Rect(Ancho_Pantalla - SizeImagenBomba, SizeImagenBomba / 2, SizeImagenBomba, SizeImagenBomba),
             RuntimeServices.op_Addition("X ", GestionPartida.NumeroBombas));
         // Grenade and shield counters appear only when the elite level is loaded.
-        if (VariablesGlobales.LevelEliteCargado == Activar)
+        if (VariablesGlobales.LevelEliteCargado == true)
         {
             GUI.Label(
                 new Rect(Ancho_Pantalla - 3.3f * SizeImagenBomba, MargenSuperior, SizeImagenBomba, SizeImagenBomba),

@@ -36,13 +36,12 @@ public class ManejadorGranada : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision other)
     {
-        bool Activar = true;
         // Only the first contact point is used for position and orientation.
         ContactPoint contact = other.contacts[0];
         Vector3 pos = contact.point;
         Quaternion rot = Quaternion.identity;
         // With rotation enabled, the splash faces along the surface normal.
-        if (UseRotation == Activar) rot = Quaternion.FromToRotation(Vector3.forward, contact.normal);
+        if (UseRotation == true) rot = Quaternion.FromToRotation(Vector3.forward, contact.normal);
         Instantiate(SplashObject, pos, rot);
         Destroy(gameObject);
     }

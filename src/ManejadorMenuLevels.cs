@@ -89,8 +89,6 @@ public class ManejadorMenuLevels : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool btnpressed;
-		btnpressed = true;
 		UnityEngine.Color colorBoton;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
@@ -157,7 +155,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 		}
 		// Requiring touchCount == 0 makes the action fire when the finger lifts, not when it first
 		// touches. The check also needs a button to be marked earlier.
-		if (Input.touchCount == 0 && this.BotonLevel_1_10_Pulsado == btnpressed)
+		if (Input.touchCount == 0 && this.BotonLevel_1_10_Pulsado == true)
 		{
 			// The click plays at full volume through the shared AudioSource. It uses that source's
 			// assigned clip, so a clip must be set on the component.
@@ -174,7 +172,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 			this.ScriptGUILoading.ActivarLoading();
 			Application.LoadLevel("Escena");
 		}
-		else if (Input.touchCount == 0 && this.BotonLevel_11_20_Pulsado == btnpressed)
+		else if (Input.touchCount == 0 && this.BotonLevel_11_20_Pulsado == true)
 		{
 			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, 1);
 			colorBoton = this.ImagenBotonLevel_11_20.color;
@@ -184,7 +182,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 			this.ScriptGUILoading.ActivarLoading();
 			Application.LoadLevel("Escena-11");
 		}
-		else if (Input.touchCount == 0 && this.BotonLevel_21_30_Pulsado == btnpressed)
+		else if (Input.touchCount == 0 && this.BotonLevel_21_30_Pulsado == true)
 		{
 			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, 1);
 			colorBoton = this.ImagenBotonLevel_21_30.color;
@@ -194,7 +192,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 			this.ScriptGUILoading.ActivarLoading();
 			Application.LoadLevel("Escena-21");
 		}
-		else if (Input.touchCount == 0 && this.BotonLevel_31_40_Pulsado == btnpressed)
+		else if (Input.touchCount == 0 && this.BotonLevel_31_40_Pulsado == true)
 		{
 			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, 1);
 			colorBoton = this.ImagenBotonLevel_31_40.color;
@@ -204,7 +202,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 			this.ScriptGUILoading.ActivarLoading();
 			Application.LoadLevel("Escena-31");
 		}
-		else if (Input.touchCount == 0 && this.BotonLevel_41_50_Pulsado == btnpressed)
+		else if (Input.touchCount == 0 && this.BotonLevel_41_50_Pulsado == true)
 		{
 			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, 1);
 			colorBoton = this.ImagenBotonLevel_41_50.color;
@@ -214,7 +212,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 			this.ScriptGUILoading.ActivarLoading();
 			Application.LoadLevel("Escena-41");
 		}
-		else if (Input.touchCount == 0 && this.BotonLevel_51_60_Pulsado == btnpressed)
+		else if (Input.touchCount == 0 && this.BotonLevel_51_60_Pulsado == true)
 		{
 			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, 1);
 			colorBoton = this.ImagenBotonLevel_51_60.color;
@@ -224,7 +222,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 			this.ScriptGUILoading.ActivarLoading();
 			Application.LoadLevel("Escena-51");
 		}
-		else if (Input.touchCount == 0 && this.BotonLevel_61_70_Pulsado == btnpressed)
+		else if (Input.touchCount == 0 && this.BotonLevel_61_70_Pulsado == true)
 		{
 			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, 1);
 			colorBoton = this.ImagenBotonLevel_61_70.color;
@@ -234,7 +232,7 @@ public class ManejadorMenuLevels : MonoBehaviour
 			this.ScriptGUILoading.ActivarLoading();
 			Application.LoadLevel("Escena-61");
 		}
-		else if (Input.touchCount == 0 && this.BotonLevel_71_80_Pulsado == btnpressed)
+		else if (Input.touchCount == 0 && this.BotonLevel_71_80_Pulsado == true)
 		{
 			this.EfectoSonidoBoton.PlayOneShot(this.EfectoSonidoBoton.clip, 1);
 			colorBoton = this.ImagenBotonLevel_71_80.color;

@@ -42,8 +42,6 @@ public class ManejadorPantallaAbout : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		// Used only as the value BotonBackPulsado is compared with when the touch is released.
-		bool pulsado = true;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			// A touch on the button dims it to alpha 0.3 and marks it pressed. The actual action
@@ -59,7 +57,7 @@ public class ManejadorPantallaAbout : MonoBehaviour
 		}
 		// The press counts only once every finger has lifted. The scene is not loaded while a
 		// touch is still down.
-		if (Input.touchCount == 0 && BotonBackPulsado == pulsado)
+		if (Input.touchCount == 0 && BotonBackPulsado == true)
 		{
 			EfectoSonidoBoton.PlayOneShot(EfectoSonidoBoton.clip);
 			// Restores full opacity before the loading indicator appears and the menu scene loads.

@@ -64,7 +64,6 @@ public class PathfinderEnemyBrushfire : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         controller.Move(transform.up * -gravedad * Time.deltaTime);
         // Replans every TiempoRetardoBusqueda seconds. Moverse moves TiempoBusqueda to now when
         // the target tile is reached, which forces a replan on the next frame.
@@ -83,7 +82,7 @@ public class PathfinderEnemyBrushfire : MonoBehaviour
             TiempoBusqueda = Time.time + TiempoRetardoBusqueda;
         }
         // A new step is chosen only after Moverse reports arrival at the previous tile.
-        if (!PrimerMovimientoDeLaEscena && SeguirMoviendoPlayer == flag)
+        if (!PrimerMovimientoDeLaEscena && SeguirMoviendoPlayer == true)
         {
             PosicionPlayerSiguiente = PathFinder(PosicionPlayerActual, Target, Matriz);
             // -2 marks the tile as visited so PathFinder won't step back onto it. The marks last

@@ -59,7 +59,6 @@ public class PathfinderEnemyCircunferencias : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         // Gravity is applied through controller.Move every frame, including frames where the enemy
         // is not moving.
         controller.Move(transform.up * -gravedad * Time.deltaTime);
@@ -76,7 +75,7 @@ public class PathfinderEnemyCircunferencias : MonoBehaviour
             TargetAlcanzado = false;
             TiempoBusqueda = Time.time + TiempoRetardoBusqueda;
         }
-        if (!PrimerMovimientoDeLaEscena && SeguirMoviendoPlayer == flag)
+        if (!PrimerMovimientoDeLaEscena && SeguirMoviendoPlayer == true)
         {
             PosicionPlayerSiguiente = PathFinder(PosicionPlayerActual, Target, Matriz);
             // -2 marks the tile as visited so PathFinder won't step back onto it. ActualizarMatriz
