@@ -115,23 +115,23 @@ public class HighScore : MonoBehaviour {
 		
 		
 		//Colocar la textura de BackMenu en su lugar correspondiente
-		int Int_Cordenada_Z;
-		float int_Posicion_X;
+		int ProfundidadBotonBack;
+		float AnchoCabecera;
 		
-		int Result;
+		int AltoBoton;
 
 		// This is the integer unit of an eighth of the screen height. For example, a height of 800
 		// gives 100.
 		Int_Coordenada = Screen.height / 8;				//Inicializar Int_Coordenada al tamaño proporcional de la pantalla
 				
-		Int_Cordenada_Z = 1;
+		ProfundidadBotonBack = 1;
 		// The position and scale are zeroed so the pixelInset values are used as absolute screen
 		// pixels.
 		ImagenBotonBack.gameObject.transform.position = Vector3.zero;				//Primero inicializamos a 0 la posición del elemento recibido
 		Vector3 Posicion = ImagenBotonBack.gameObject.transform.position;		//Creamos una instancia de nuestro Vector3 
 		// The z values set the draw order: back button 1, header 0, background -1. The higher z is
 		// drawn on top.
-		Posicion.z = Int_Cordenada_Z;												//Colocamos los parámetros recibidos en sus campos correspondientes
+		Posicion.z = ProfundidadBotonBack;												//Colocamos los parámetros recibidos en sus campos correspondientes
 		ImagenBotonBack.gameObject.transform.position = Posicion;					//E concluimos cogiendo la posición en la matriz
 		
 		ImagenBotonBack.gameObject.transform.localScale = Vector3.zero;			//Al finalizar inicializamos la escala también a 0
@@ -145,9 +145,9 @@ public class HighScore : MonoBehaviour {
 		ImagenBotonBack.gameObject.guiTexture.pixelInset = Accesorio;				//Y una vez realizado colocamos en nuestro rect pixelInset las dimensiones que queremos para el elemento
 		
 		// The button height uses integer division. For example, a width of 480 gives 53.
-		Result = Screen.width / 9;													//Inicialización del Resultado de sustraer la pantalla 
+		AltoBoton = Screen.width / 9;													//Inicialización del Resultado de sustraer la pantalla 
 		Accesorio = ImagenBotonBack.gameObject.guiTexture.pixelInset;			
-		Accesorio.height = Result;													
+		Accesorio.height = AltoBoton;													
 		ImagenBotonBack.gameObject.guiTexture.pixelInset = Accesorio;				
 		
 
@@ -175,77 +175,75 @@ public class HighScore : MonoBehaviour {
 		//valores de la cabecera.
 		ImagenCabecera.gameObject.transform.position = Vector3.zero;													
 		Posicion = ImagenCabecera.gameObject.transform.position;		
-		float Posicionz = 0;																	
-		Posicion.z = Posicionz;														
+		float ProfundidadCabecera = 0;																	
+		Posicion.z = ProfundidadCabecera;														
 		ImagenCabecera.gameObject.transform.position = Posicion;					
 		
 		ImagenCabecera.gameObject.transform.localScale = Vector3.zero;			
 		
-		int_Posicion_X = Screen.width * 0.5f;											
+		AnchoCabecera = Screen.width * 0.5f;											
 		
 		Accesorio = ImagenCabecera.gameObject.guiTexture.pixelInset;			
-		float ResultadosupercalculadorX = int_Posicion_X;
-		Accesorio.width = ResultadosupercalculadorX;									
+		Accesorio.width = AnchoCabecera;									
 		ImagenCabecera.gameObject.guiTexture.pixelInset = Accesorio;				
 
 		// The header's height is also derived from the screen width, which keeps it square at half
 		// the width.
-		float ResultadosuperCalculadorY = Screen.width * 0.5f;		
+		float AltoCabecera = Screen.width * 0.5f;		
 
 		Accesorio = ImagenCabecera.gameObject.guiTexture.pixelInset;			
-		Accesorio.height = ResultadosuperCalculadorY;													
+		Accesorio.height = AltoCabecera;													
 		ImagenCabecera.gameObject.guiTexture.pixelInset = Accesorio;				
 		
-		float Posicionverdadera;
-		float Posicionverdadera_Y;
+		float PosicionXCabecera;
+		float PosicionYCabecera;
 
-		Posicionverdadera = Screen.width/2 - ImagenCabecera.gameObject.guiTexture.pixelInset.width/2;								
+		PosicionXCabecera = Screen.width/2 - ImagenCabecera.gameObject.guiTexture.pixelInset.width/2;								
 		Accesorio = ImagenCabecera.gameObject.guiTexture.pixelInset;			
-		Accesorio.x = Posicionverdadera;								
+		Accesorio.x = PosicionXCabecera;								
 		ImagenCabecera.gameObject.guiTexture.pixelInset = Accesorio;				
 		
 		
 		// The header starts at 60% of the height, the same y as the score label.
-		Posicionverdadera_Y = Screen.height * 0.6f;								
+		PosicionYCabecera = Screen.height * 0.6f;								
 		Accesorio = ImagenCabecera.gameObject.guiTexture.pixelInset;			
-		Accesorio.y = Posicionverdadera_Y;										
+		Accesorio.y = PosicionYCabecera;										
 		ImagenCabecera.gameObject.guiTexture.pixelInset = Accesorio;				
 
 		//Fondo
 		ImagenFondo.gameObject.transform.position = Vector3.zero;													
 		Posicion = ImagenFondo.gameObject.transform.position;		
-		int Posicioncero = - 1;																
-		Posicion.z = Posicioncero;													
+		int ProfundidadFondo = - 1;																
+		Posicion.z = ProfundidadFondo;													
 		ImagenFondo.gameObject.transform.position = Posicion;					
 		
 		ImagenFondo.gameObject.transform.localScale = Vector3.zero;				
 		
-		float store = Screen.width * 0.8f;												
+		float AnchoFondo = Screen.width * 0.8f;												
 		
 		Accesorio = ImagenFondo.gameObject.guiTexture.pixelInset;				
-		float ResultCalculadorX = store;
-		Accesorio.width = ResultCalculadorX;											
+		Accesorio.width = AnchoFondo;											
 		ImagenFondo.gameObject.guiTexture.pixelInset = Accesorio;					
 
 		// The background is 1.7 times as tall as it is wide. For example, width 480 gives 384 x
 		// 653.
-		float ResultadosuperCalculadorxa = ImagenFondo.gameObject.guiTexture.pixelInset.width * 1.7f;
+		float AltoFondo = ImagenFondo.gameObject.guiTexture.pixelInset.width * 1.7f;
 
 		Accesorio = ImagenFondo.gameObject.guiTexture.pixelInset;				
-		Accesorio.height = ResultadosuperCalculadorxa;													
+		Accesorio.height = AltoFondo;													
 		ImagenFondo.gameObject.guiTexture.pixelInset = Accesorio;				
 
-		float Posicionfinaldavinci;
-		float Posicionfinalyemen;
+		float PosicionXFondo;
+		float PosicionYFondo;
 		
-		Posicionfinaldavinci = Screen.width/2 - ImagenFondo.gameObject.guiTexture.pixelInset.width/2;								
+		PosicionXFondo = Screen.width/2 - ImagenFondo.gameObject.guiTexture.pixelInset.width/2;								
 		Accesorio = ImagenFondo.gameObject.guiTexture.pixelInset;				
-		Accesorio.x = Posicionfinaldavinci;											
+		Accesorio.x = PosicionXFondo;											
 		ImagenFondo.gameObject.guiTexture.pixelInset = Accesorio;				
 		
-		Posicionfinalyemen = 0;										
+		PosicionYFondo = 0;										
 		Accesorio = ImagenFondo.gameObject.guiTexture.pixelInset;				
-		Accesorio.y = Posicionfinalyemen;											
+		Accesorio.y = PosicionYFondo;											
 		ImagenFondo.gameObject.guiTexture.pixelInset = Accesorio;				
 		
 	}
