@@ -158,11 +158,11 @@ public class ManejadorArmas : MonoBehaviour
 			//Realizamos cálculos de distancia, parabólica y formula físicas
 			//Para obtener una trayectoria de disparo perfecta
 			TargetPoint = ray.GetPoint(hitdist);
-			float Resultado = Vector3.Distance(transform.position, TargetPoint);
+			float Distancia = Vector3.Distance(transform.position, TargetPoint);
 			
 			// The speed grows with the square root of the distance. For example, a distance of 10
 			// gives sqrt(400) - 5 = 15. Distances under 0.625 give a negative speed.
-			AceleracionGranada = Mathf.Sqrt(Resultado*40) - 5;	
+			AceleracionGranada = Mathf.Sqrt(Distancia*40) - 5;	
 			
 			//Orientamos el punto de disparo hacia el objetivo
 			PuntoDisparoGranada.transform.LookAt(TargetPoint);
@@ -186,15 +186,14 @@ public class ManejadorArmas : MonoBehaviour
 	
 		//Inicializamos las dimensiones de nuestra textura
 		//Sólo necesitamos una porque será un cuadrado perfecto (para quedar bien visual)
-		int Resultado = Screen.width / 5;												
+		int AnchoBotonBomba = Screen.width / 5;												
 		Rect Accesorio = ImagenBotonDisparoBomba.gameObject.guiTexture.pixelInset;		
-		float Resolucion = 	Resultado;													
-		Accesorio.width = Resolucion;													
+		Accesorio.width = AnchoBotonBomba;													
 		ImagenBotonDisparoBomba.gameObject.guiTexture.pixelInset = Accesorio;			
 
-		float NuevaResolucion = ImagenBotonDisparoBomba.gameObject.guiTexture.pixelInset.width;
+		float AltoBotonBomba = ImagenBotonDisparoBomba.gameObject.guiTexture.pixelInset.width;
 		Accesorio = ImagenBotonDisparoBomba.gameObject.guiTexture.pixelInset;			
-		Accesorio.height = NuevaResolucion;													
+		Accesorio.height = AltoBotonBomba;													
 		ImagenBotonDisparoBomba.gameObject.guiTexture.pixelInset = Accesorio;			
 
 
@@ -206,13 +205,12 @@ public class ManejadorArmas : MonoBehaviour
 																						//Screen.width/30, por lo que realizamos la operación extrayéndole el ancho de la barra actual
 																						//y la distancia a la que queremos que nos la coloque del borde
 		Accesorio = ImagenBotonDisparoBomba.gameObject.guiTexture.pixelInset;			//Inicializaos Accesorio a nuestro pixelInset para la inicialización de sus nuevas dimensiones
-		float NO = CalculoPosiX;
-		Accesorio.x = NO;															//Definimos el lugar X en donde queremos colocarle
+		Accesorio.x = CalculoPosiX;															//Definimos el lugar X en donde queremos colocarle
 		ImagenBotonDisparoBomba.gameObject.guiTexture.pixelInset = Accesorio;			//Situamos el accesorio en nuestro pixelInset para que se coloque la barra con esas dimensiones
 		
-		int Pantalla = Screen.height / 30;
+		int PosicionYBomba = Screen.height / 30;
 		Accesorio = ImagenBotonDisparoBomba.gameObject.guiTexture.pixelInset;			
-		Accesorio.y = (Pantalla);													
+		Accesorio.y = PosicionYBomba;													
 		ImagenBotonDisparoBomba.gameObject.guiTexture.pixelInset = Accesorio;			
 		
 
@@ -223,28 +221,26 @@ public class ManejadorArmas : MonoBehaviour
 			
 			ImagenBotonDisparoBombaShield.gameObject.transform.position = Vector3.zero;			
 			ImagenBotonDisparoBombaShield.gameObject.transform.localScale = Vector3.zero;		
-			int Cogido = Screen.width / 5;												
+			int AnchoBotonShield = Screen.width / 5;												
 			Accesorio = ImagenBotonDisparoBombaShield.gameObject.guiTexture.pixelInset;		
-			float Resol = 	Cogido;													
-			Accesorio.width = Resol;													
+			Accesorio.width = AnchoBotonShield;													
 			ImagenBotonDisparoBombaShield.gameObject.guiTexture.pixelInset = Accesorio;			
 	
-			float CalculoSize = ImagenBotonDisparoBombaShield.gameObject.guiTexture.pixelInset.width;
+			float AltoBotonShield = ImagenBotonDisparoBombaShield.gameObject.guiTexture.pixelInset.width;
 			Accesorio = ImagenBotonDisparoBombaShield.gameObject.guiTexture.pixelInset;			
-			Accesorio.height = CalculoSize;													
+			Accesorio.height = AltoBotonShield;													
 			ImagenBotonDisparoBombaShield.gameObject.guiTexture.pixelInset = Accesorio;	
 																		
-			float X;																		
+			float PosicionXShield;																		
 			// For example, with width 480 the shield button sits at x = 160 + 96 = 256.
-			X = Screen.width/3 + ImagenBotonDisparoBombaShield.gameObject.guiTexture.pixelInset.width;		
+			PosicionXShield = Screen.width/3 + ImagenBotonDisparoBombaShield.gameObject.guiTexture.pixelInset.width;		
 			Accesorio = ImagenBotonDisparoBombaShield.gameObject.guiTexture.pixelInset;			
-			float NK = X;
-			Accesorio.x = NK;															
+			Accesorio.x = PosicionXShield;															
 			ImagenBotonDisparoBombaShield.gameObject.guiTexture.pixelInset = Accesorio;			
 			
-			int Leer = Screen.height / 30;
+			int PosicionYShield = Screen.height / 30;
 			Accesorio = ImagenBotonDisparoBombaShield.gameObject.guiTexture.pixelInset;			
-			Accesorio.y = (Leer);															
+			Accesorio.y = PosicionYShield;															
 			ImagenBotonDisparoBombaShield.gameObject.guiTexture.pixelInset = Accesorio;		
 		}
 		else if (BotonDisparoBombaShield)
