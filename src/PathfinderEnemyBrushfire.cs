@@ -112,27 +112,27 @@ public class PathfinderEnemyBrushfire : MonoBehaviour
     /// </summary>
     public virtual Nodo PathFinder(Nodo P, Nodo T, int[,] M)
     {
-        Nodo nodo1 = new Nodo(0, 0);
+        Nodo NodoSiguiente = new Nodo(0, 0);
         MinValue = 9999;
-        int num2;
+        int VecinoY;
         for (int index = 0; index < 4; ++index)
         {
-            int num4 = P.x + X[index];
-            num2 = P.y + Y[index];
-            if (num4 == Target.x && num2 == Target.y)
+            int VecinoX = P.x + X[index];
+            VecinoY = P.y + Y[index];
+            if (VecinoX == Target.x && VecinoY == Target.y)
             {
-                nodo1.x = num4;
-                nodo1.y = num2;
+                NodoSiguiente.x = VecinoX;
+                NodoSiguiente.y = VecinoY;
                 break;
             }
-            if (num4 >= 0 && num4 < MatrizSize && (num2 >= 0 && num2 < MatrizSize) && (M[num4, num2] > 0 && M[num4, num2] < MinValue))
+            if (VecinoX >= 0 && VecinoX < MatrizSize && (VecinoY >= 0 && VecinoY < MatrizSize) && (M[VecinoX, VecinoY] > 0 && M[VecinoX, VecinoY] < MinValue))
             {
-                MinValue = Matriz[num4, num2];
-                nodo1.x = num4;
-                nodo1.y = num2;
+                MinValue = Matriz[VecinoX, VecinoY];
+                NodoSiguiente.x = VecinoX;
+                NodoSiguiente.y = VecinoY;
             }
         }
-        return nodo1;
+        return NodoSiguiente;
     }
 
     public virtual void ImprimirMatriz()
@@ -159,9 +159,9 @@ public class PathfinderEnemyBrushfire : MonoBehaviour
 
     public virtual void EscanearTerreno()
     {
-        GameObject[] gameObjectArray = GameObject.FindGameObjectsWithTag("Obstaculo");
-        foreach (GameObject gameObject in gameObjectArray)
-            Matriz[int.Parse(gameObject.name.Substring(0, 2)), int.Parse(gameObject.name.Substring(2, 2))] = -1;
+        GameObject[] Obstaculos = GameObject.FindGameObjectsWithTag("Obstaculo");
+        foreach (GameObject Obstaculo in Obstaculos)
+            Matriz[int.Parse(Obstaculo.name.Substring(0, 2)), int.Parse(Obstaculo.name.Substring(2, 2))] = -1;
     }
 
     /// <summary>
@@ -170,10 +170,10 @@ public class PathfinderEnemyBrushfire : MonoBehaviour
     /// </summary>
     public virtual void Moverse(GameObject Position)
     {
-        Vector3 vector3 = Position.transform.position - transform.position;
+        Vector3 Direccion = Position.transform.position - transform.position;
         // Height is ignored so that a tile lower or higher than the enemy still counts as reached.
-        vector3.y = 0;
-        if (!(vector3.magnitude >= DistanciaMinimaPunto))
+        Direccion.y = 0;
+        if (!(Direccion.magnitude >= DistanciaMinimaPunto))
         {
             if (!(Position.name == CuadriculaValida.name))
             {
@@ -186,16 +186,16 @@ public class PathfinderEnemyBrushfire : MonoBehaviour
         {
             // Some component on this object must receive SetSpeed, or Unity logs an error.
             SendMessage("SetSpeed", 1);
-            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(vector3), rotationSpeed * Time.deltaTime);
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(Direccion), rotationSpeed * Time.deltaTime);
             // Keeps only the yaw so the enemy stays upright.
             transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
             Vector3 forward = transform.TransformDirection(Vector3.forward);
-            float num = Vector3.Dot(forward, vector3.normalized);
+            float Alineacion = Vector3.Dot(forward, Direccion.normalized);
             // Forward speed scales with how directly the enemy faces the tile. At 60 degrees off
             // it moves at half speed; at 90 degrees or more it only turns.
-            float t = Mathf.Clamp01(num);
-            vector3 = forward * speed * t;
-            controller.SimpleMove(vector3);
+            float FactorVelocidad = Mathf.Clamp01(Alineacion);
+            Direccion = forward * speed * FactorVelocidad;
+            controller.SimpleMove(Direccion);
         }
     }
 
@@ -218,11 +218,11 @@ public class PathfinderEnemyBrushfire : MonoBehaviour
         if (Matriz[x, y] <= flood_val || Matriz[x, y] != 99)
             return;
         Matriz[x, y] = flood_val;
-        if (x + 1 < 16)
+        if (x + 1 < MatrizSize)
             Flood(x + 1, y, flood_val + 1);
         if (x - 1 >= 0)
             Flood(x - 1, y, flood_val + 1);
-        if (y + 1 < 16)
+        if (y + 1 < MatrizSize)
             Flood(x, y + 1, flood_val + 1);
         if (y - 1 < 0)
             return;

@@ -103,27 +103,27 @@ public class PathfinderEnemyCircunferencias : MonoBehaviour
     /// </summary>
     public virtual Nodo PathFinder(Nodo P, Nodo T, int[,] M)
     {
-        Nodo nodo1 = new Nodo(0, 0);
+        Nodo NodoSiguiente = new Nodo(0, 0);
         MinValue = 9999;
-        int num2;
+        int VecinoY;
         for (int index = 0; index < 4; ++index)
         {
-            int num4 = P.x + X[index];
-            num2 = P.y + Y[index];
-            if (num4 == Target.x && num2 == Target.y)
+            int VecinoX = P.x + X[index];
+            VecinoY = P.y + Y[index];
+            if (VecinoX == Target.x && VecinoY == Target.y)
             {
-                nodo1.x = num4;
-                nodo1.y = num2;
+                NodoSiguiente.x = VecinoX;
+                NodoSiguiente.y = VecinoY;
                 break;
             }
-            if (num4 >= 0 && num4 < MatrizSize && (num2 >= 0 && num2 < MatrizSize) && (M[num4, num2] > 0 && M[num4, num2] < MinValue))
+            if (VecinoX >= 0 && VecinoX < MatrizSize && (VecinoY >= 0 && VecinoY < MatrizSize) && (M[VecinoX, VecinoY] > 0 && M[VecinoX, VecinoY] < MinValue))
             {
-                MinValue = Matriz[num4, num2];
-                nodo1.x = num4;
-                nodo1.y = num2;
+                MinValue = Matriz[VecinoX, VecinoY];
+                NodoSiguiente.x = VecinoX;
+                NodoSiguiente.y = VecinoY;
             }
         }
-        return nodo1;
+        return NodoSiguiente;
     }
 
     public virtual void ImprimirMatriz()
@@ -156,9 +156,9 @@ public class PathfinderEnemyCircunferencias : MonoBehaviour
 
     public virtual void EscanearTerreno()
     {
-        GameObject[] gameObjectArray = GameObject.FindGameObjectsWithTag("Obstaculo");
-        foreach (GameObject gameObject in gameObjectArray)
-            Matriz[int.Parse(gameObject.name.Substring(0, 2)), int.Parse(gameObject.name.Substring(2, 2))] = -1;
+        GameObject[] Obstaculos = GameObject.FindGameObjectsWithTag("Obstaculo");
+        foreach (GameObject Obstaculo in Obstaculos)
+            Matriz[int.Parse(Obstaculo.name.Substring(0, 2)), int.Parse(Obstaculo.name.Substring(2, 2))] = -1;
     }
 
     /// <summary>
@@ -167,9 +167,9 @@ public class PathfinderEnemyCircunferencias : MonoBehaviour
     /// </summary>
     public virtual void Moverse(GameObject Position)
     {
-        Vector3 vector3 = Position.transform.position - transform.position;
-        vector3.y = 0;
-        if (!(vector3.magnitude >= DistanciaMinimaPunto))
+        Vector3 Direccion = Position.transform.position - transform.position;
+        Direccion.y = 0;
+        if (!(Direccion.magnitude >= DistanciaMinimaPunto))
         {
             if (!(Position.name == CuadriculaValida.name))
             {
@@ -182,15 +182,15 @@ public class PathfinderEnemyCircunferencias : MonoBehaviour
         {
             // Some component on this object must receive SetSpeed, or Unity logs an error.
             SendMessage("SetSpeed", 1);
-            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(vector3), rotationSpeed * Time.deltaTime);
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(Direccion), rotationSpeed * Time.deltaTime);
             transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
             Vector3 forward = transform.TransformDirection(Vector3.forward);
-            float num = Vector3.Dot(forward, vector3.normalized);
+            float Alineacion = Vector3.Dot(forward, Direccion.normalized);
             // The enemy turns in place until it faces within 90 degrees of the tile, then speeds
             // up as the angle closes.
-            float t = Mathf.Clamp01(num);
-            vector3 = forward * speed * t;
-            controller.SimpleMove(vector3);
+            float FactorVelocidad = Mathf.Clamp01(Alineacion);
+            Direccion = forward * speed * FactorVelocidad;
+            controller.SimpleMove(Direccion);
         }
     }
 
