@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -33,7 +32,7 @@ public class ManejadorGUIPlayer : MonoBehaviour
             ImagenBomba);
         GUI.Label(
             new Rect(Ancho_Pantalla - SizeImagenBomba, SizeImagenBomba / 2, SizeImagenBomba, SizeImagenBomba),
-            RuntimeServices.op_Addition("X ", GestionPartida.NumeroBombas));
+            "X " + GestionPartida.NumeroBombas);
         // Grenade and shield counters appear only when the elite level is loaded.
         if (VariablesGlobales.LevelEliteCargado == true)
         {
@@ -43,14 +42,14 @@ public class ManejadorGUIPlayer : MonoBehaviour
             GUI.Label(
                 new Rect(Ancho_Pantalla - 2.5f * SizeImagenBomba, SizeImagenBomba / 2, SizeImagenBomba,
                     SizeImagenBomba),
-                RuntimeServices.op_Addition("X ", GestionPartida.NumeroGranadas));
+                "X " + GestionPartida.NumeroGranadas);
             GUI.Label(
                 new Rect(Ancho_Pantalla - 4.8f * SizeImagenBomba, MargenSuperior, SizeImagenBomba, SizeImagenBomba),
                 ImagenShield);
             GUI.Label(
                 new Rect(Ancho_Pantalla - 4f * SizeImagenBomba, SizeImagenBomba / 2, SizeImagenBomba,
                     SizeImagenBomba),
-                RuntimeServices.op_Addition("X ", GestionPartida.NumeroBombasShield));
+                "X " + GestionPartida.NumeroBombasShield);
         }
         if (!GestionPartida.GameOver)
         {
@@ -60,13 +59,13 @@ public class ManejadorGUIPlayer : MonoBehaviour
             GUI.Label(
                 new Rect(Ancho_Pantalla - 5.4f * SizeImagenBomba, SizeImagenBomba / 2, SizeImagenBomba,
                     SizeImagenBomba),
-                RuntimeServices.op_Addition("X ", VariablesGlobales.NumeroVidasActuales));
+                "X " + VariablesGlobales.NumeroVidasActuales);
         }
         GUI.Label(new Rect(SizeImagenBomba / 5, MargenSuperior, SizeImagenBomba * 5, SizeImagenBomba),
-            RuntimeServices.op_Addition("SCORE: ", VariablesGlobales.SCORE));
+            "SCORE: " + VariablesGlobales.SCORE);
         // The level label sits 40 top margins down, i.e. 4% of screen height.
         GUI.Label(new Rect(SizeImagenBomba / 5, MargenSuperior * 40, SizeImagenBomba * 5, SizeImagenBomba),
-            RuntimeServices.op_Addition("LEVEL: ", VariablesGlobales.NumeroNivelActual));
+            "LEVEL: " + VariablesGlobales.NumeroNivelActual);
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Level-select screen for the harder tier. Buttons unlock in blocks of ten from the saved
