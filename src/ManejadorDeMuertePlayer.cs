@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Trigger on a hazard: when the player enters, the player object is replaced by an explosion and

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Touch-driven pause menu: a pause button, plus resume and back buttons that only respond while

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// This class drives the level-select menu. Awake lays out eight group buttons, or the locked
