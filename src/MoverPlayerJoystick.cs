@@ -4,7 +4,7 @@ public class MoverPlayerJoystick : MonoBehaviour
 {
 		private GameObject ControlTouch;
 		private GUITexture ImagenControlTouch;
-		private Joystick ScritpJoystickControlTouch;
+		private Joystick ScriptJoystickControlTouch;
 
 		public float forwardSpeed = 4;
 		float gravedad = 10f;
@@ -17,7 +17,7 @@ public class MoverPlayerJoystick : MonoBehaviour
 				ControlTouch = GameObject.Find ("ControlTouch");
 				// This needs an object named "ControlTouch" with Joystick and GUITexture
 				// components, otherwise Awake throws.
-				ScritpJoystickControlTouch = (Joystick)ControlTouch.GetComponent (typeof(Joystick));
+				ScriptJoystickControlTouch = (Joystick)ControlTouch.GetComponent (typeof(Joystick));
 				ImagenControlTouch = (GUITexture)ControlTouch.GetComponent (typeof(GUITexture));
 				SituarControles ();
 		}
@@ -33,7 +33,7 @@ public class MoverPlayerJoystick : MonoBehaviour
 
 		void OnEndGame ()
 		{
-				ScritpJoystickControlTouch.Disable ();
+				ScriptJoystickControlTouch.Disable ();
 				enabled = false;
 		}
 
@@ -41,23 +41,23 @@ public class MoverPlayerJoystick : MonoBehaviour
 		{
 				// This value is overwritten further down before it is used; movement follows the
 				// facing only.
-				Vector3 relativePosition = thisTransform.TransformDirection (new Vector3 (ScritpJoystickControlTouch.position.x, 0, ScritpJoystickControlTouch.position.y));
+				Vector3 relativePosition = thisTransform.TransformDirection (new Vector3 (ScriptJoystickControlTouch.position.x, 0, ScriptJoystickControlTouch.position.y));
 
 				relativePosition.y = 0;
 				relativePosition.Normalize ();
 				Quaternion Rotacion;
 
-				Vector2 absJoyPos = new Vector2 (Mathf.Abs (ScritpJoystickControlTouch.position.x), Mathf.Abs (ScritpJoystickControlTouch.position.y));
+				Vector2 absJoyPos = new Vector2 (Mathf.Abs (ScriptJoystickControlTouch.position.x), Mathf.Abs (ScriptJoystickControlTouch.position.y));
 				// On a tie, including a centred stick, the vertical branch wins; a zero input
 				// keeps the last rotation.
 				if (absJoyPos.y >= absJoyPos.x) {
 
-						if (ScritpJoystickControlTouch.position.y > 0) {
+						if (ScriptJoystickControlTouch.position.y > 0) {
 								Rotacion = Quaternion.LookRotation (Vector3.forward);
 								transform.rotation = Rotacion;
 						}
 			
-						else if (ScritpJoystickControlTouch.position.y < 0) {
+						else if (ScriptJoystickControlTouch.position.y < 0) {
 								Rotacion = Quaternion.LookRotation (-Vector3.forward);
 								transform.rotation = Rotacion;
 						}
@@ -65,13 +65,13 @@ public class MoverPlayerJoystick : MonoBehaviour
 
 
 						// Personaje hacia la derecha
-						if (ScritpJoystickControlTouch.position.x > 0) {
+						if (ScriptJoystickControlTouch.position.x > 0) {
 								Rotacion = Quaternion.LookRotation (Vector3.right);
 								transform.rotation = Rotacion;
 						}
 
 						// Personaje hacia la izquierda
-						else if (ScritpJoystickControlTouch.position.x < 0) {
+						else if (ScriptJoystickControlTouch.position.x < 0) {
 								Rotacion = Quaternion.LookRotation (Vector3.left);
 							transform.rotation = Rotacion;	
 
