@@ -12,37 +12,34 @@ public class CrearBolas : MonoBehaviour
 				// The balls must be created before the count, so the tag search finds the new
 				// instances.
 				CrearBolitas ();
-				GameObject [] Bolas = null;
-				Bolas = GameObject.FindGameObjectsWithTag ("Bola");
+				GameObject [] Bolas = GameObject.FindGameObjectsWithTag ("Bola");
 				NumeroDeBolas = Bolas.Length;
 		}
 
 		public void CrearBolitas ()
 		{
 		
-				MeshRenderer Cubo;
+				MeshRenderer MallaObjetivo;
 	
-				GameObject[] Objetivo1;
-				Objetivo1 = GameObject.FindGameObjectsWithTag ("PuntoMatriz");
+				GameObject[] Objetivos;
+				Objetivos = GameObject.FindGameObjectsWithTag ("PuntoMatriz");
 
-				int i = 0;
-				foreach (GameObject Objetivo in Objetivo1) {
-						Cubo = (MeshRenderer)Objetivo.GetComponent ("MeshRenderer");
+				foreach (GameObject Objetivo in Objetivos) {
+						MallaObjetivo = (MeshRenderer)Objetivo.GetComponent ("MeshRenderer");
 						// The marker renderer is hidden, but the marker stays as a spawn point.
-						Cubo.enabled = false;
+						MallaObjetivo.enabled = false;
 
-						GameObject t;
+						GameObject Instancia;
 			
 						// Each ball spawns 2 units above its marker, as a child of this object.
-						t = (GameObject)Object.Instantiate (Bola, 
-				             new Vector3 (Objetivo1 [i].transform.position.x, 
-							Objetivo1 [i].transform.position.y + 2, 
-							Objetivo1 [i].transform.position.z), 
+						Instancia = (GameObject)Object.Instantiate (Bola, 
+				             new Vector3 (Objetivo.transform.position.x, 
+							Objetivo.transform.position.y + 2, 
+							Objetivo.transform.position.z), 
 				             Quaternion.identity);
 
 			
-						t.transform.parent = transform;
-						i++;
+						Instancia.transform.parent = transform;
 				}
 	
 		}

@@ -27,29 +27,27 @@ public class CrearCubosObstaculos : MonoBehaviour
 		public void ColocarCubosObstaculos (GameObject Cubo)
 		{
 		
-				MeshRenderer CuboMesh;
+				MeshRenderer MallaObjetivo;
 	
-				GameObject[] Objetivo1;
-				Objetivo1 = GameObject.FindGameObjectsWithTag ("Obstaculo");
+				GameObject[] Objetivos;
+				Objetivos = GameObject.FindGameObjectsWithTag ("Obstaculo");
 	
-				int i = 0;
-				foreach (GameObject Objetivo in Objetivo1) {
-						CuboMesh = (MeshRenderer)Objetivo.GetComponent ("MeshRenderer");
-						CuboMesh.enabled = false;
+				foreach (GameObject Objetivo in Objetivos) {
+						MallaObjetivo = (MeshRenderer)Objetivo.GetComponent ("MeshRenderer");
+						MallaObjetivo.enabled = false;
 			
-						GameObject t;
+						GameObject Instancia;
 			
 
 						// Cubes are raised 2.6 units above their markers.
-						t = (GameObject)Object.Instantiate (Cubo, 
-				             new Vector3 (Objetivo1 [i].transform.position.x, 
-							Objetivo1 [i].transform.position.y + 2.6f, 
-							Objetivo1 [i].transform.position.z), 
+						Instancia = (GameObject)Object.Instantiate (Cubo, 
+				             new Vector3 (Objetivo.transform.position.x, 
+							Objetivo.transform.position.y + 2.6f, 
+							Objetivo.transform.position.z), 
 				             Quaternion.identity);
 
 			
-						t.transform.parent = transform;
-						i++;
+						Instancia.transform.parent = transform;
 				}
 	
 		}
